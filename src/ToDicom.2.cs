@@ -8,6 +8,14 @@ namespace CreateDicom
         delegate string RetString(int index);
 
         /// <summary>
+        /// 画面表示用の短い形式
+        /// </summary>
+        public string ConvData(int index)
+        {
+            return ConvData(index, null);
+        }
+
+        /// <summary>
         /// Formats the value of dcm[index] as text. op is kept for the RetOB2/RetUnkown2 helpers;
         /// when it is null the short display forms are used.
         /// </summary>

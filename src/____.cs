@@ -107,4 +107,24 @@ namespace CreateDicom
         DT_Format_QY_OK = 0x00010002,
         end = 0xffffffff
     };
+
+    //比較結果（CompareDD.CompFlagの値）
+    public enum Compare_status
+    {
+        ok = (int)CompareDD.CompFlag.Same,
+        same = (int)CompareDD.CompFlag.SameIMI,
+        ne = (int)CompareDD.CompFlag.Diff,
+        No1 = (int)CompareDD.CompFlag.Diff_TD_ONLY,
+        No2 = (int)CompareDD.CompFlag.Diff_TD0_ONLY,
+        VRne = (int)CompareDD.CompFlag.Diff_VR,
+        Long = (int)CompareDD.CompFlag.Diff_Length
+    }
+
+    //ToDicomのvr_flag
+    public enum VrFlag
+    {
+        Impricit = 1,
+        Explicit = 2,
+        Bigendian = 3
+    }
 }
