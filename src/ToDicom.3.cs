@@ -50,6 +50,8 @@ namespace CreateDicom
                 {
                     vr_flag = defvr_flag;
                 }
+                // With no group 0002 the chosen syntax is also the data set's.
+                vr08_flag = vr_flag;
             }
 
             switch (vr_flag)
@@ -1208,8 +1210,8 @@ namespace CreateDicom
         #endregion
 
         /// <summary>
-        /// Resets parse state before another file is loaded. Dictionaries, defvr_flag,
-        /// TransSyntaxString and tag7fe0_flag are kept.
+        /// Resets parse state before another file is loaded. Dictionaries, defvr_flag and
+        /// TransSyntaxString are kept.
         /// </summary>
         public void Clear()
         {
@@ -1225,6 +1227,7 @@ namespace CreateDicom
             spchar_flag = 0;
             pointer = 0;
             pixel_flag = 0;
+            tag7fe0_flag = 0;
             Sqlength.Clear();
         }
     }

@@ -51,8 +51,9 @@ namespace CreateDicom
 
         /// <summary>
         /// vr_flag picks the reader and byte order: 0 none, 1 implicit little, 2 explicit little, 3
-        /// explicit big. vr08_flag keeps the value given by the transfer syntax for groups other
-        /// than 2. defvr_flag 256 means detect automatically.
+        /// explicit big. vr08_flag keeps the syntax of the groups other than 2: the one the transfer
+        /// syntax gives, or the one chosen for a file without a header. defvr_flag 256 means detect
+        /// automatically.
         /// </summary>
         private int vr08_flag, vr_flag, defvr_flag, defchar_flag, spchar_flag,pixel_flag;
         private int pointer;    //現在の読み込み位置のインデックス
