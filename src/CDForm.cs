@@ -659,6 +659,9 @@ namespace CreateDicom
                 if (td.dcm[n].Group == 2 && td.dcm[n].Element == 0x0010)
                     break;
             }
+            // (0002,0010)が無ければ変換できない
+            if (n == td.dcm.Count)
+                return false;
             // 格納コードが暗黙的リトルということか？
             for (int i = 0; i < td.TransList.Length; ++i)
             {
@@ -1101,9 +1104,9 @@ namespace CreateDicom
                     break;
                 case "SQ":
                 case "--":
-                    // SQ and "--" rows count only their 8-byte header; their contents are separate
-                    // rows with their own TagLength.
-                    td.dcm[index].TagLength = 8;
+                    // SQ and "--" rows count only their header, 8 bytes, or 12 for SQ unless
+                    // vl08flag is 1; their contents are separate rows with their own TagLength.
+                    td.dcm[index].TagLength = 8 + ((td.dcm[index].Vr == "SQ" && vl08flag != 1) ? 4 : 0);
                     break;
                 default:
                     td.dcm[index].TagLength = (int)(8 + td.dcm[index].Length);

@@ -165,8 +165,8 @@ namespace CreateDicom
 
                 // TagLength must be computed after SetTransferUID and the byte swap, because
                 // parent records later sum it. Long-form VRs add 4 bytes in explicit syntaxes; for
-                // example, OB of length 10 gives 8+4+10=22 explicit, or 18 implicit. SQ and "--"
-                // count only their 8-byte header.
+                // example, OB of length 10 gives 8+4+10=22 explicit, or 18 implicit. SQ counts only
+                // its header, 12 bytes explicit or 8 implicit, and "--" its 8-byte header.
                 switch (td.dcm[index].Vr)
                 {
                     case "OB":
@@ -179,7 +179,7 @@ namespace CreateDicom
                         td.dcm[index].TagLength = (int)(8 + (transsetting == 1 ? 0 : 4) + td.dcm[index].Length);
                         break;
                     case "SQ":
-                        td.dcm[index].TagLength = 8;
+                        td.dcm[index].TagLength = 8 + (transsetting == 1 ? 0 : 4);
                         break;
                     case "UT":
                         td.dcm[index].TagLength = (int)(8 + (transsetting == 1 ? 0 : 4) + td.dcm[index].Length);

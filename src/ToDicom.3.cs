@@ -50,6 +50,8 @@ namespace CreateDicom
                 {
                     vr_flag = defvr_flag;
                 }
+                // The body's syntax is also the one it is written back in.
+                vr08_flag = vr_flag;
             }
 
             switch (vr_flag)
