@@ -1,14 +1,28 @@
 using System.Windows.Forms;
+
 namespace CreateDicom
 {
-    // PLACEHOLDER (issue 6): replaced by the real form.
-    public class CreateTag : Form
+    /// <summary>
+    /// 選択タグの編集ダイアログ。OK後に呼び出し元が公開コントロールの内容を読み取る。
+    /// </summary>
+    public partial class CreateTag : Form
     {
-        public RadioButton InputradioButton = new RadioButton();
-        public TextBox DatatextBox = new TextBox();
-        public RadioButton JISradioButton = new RadioButton();
-        public TextBox FiletextBox = new TextBox();
-        public ComboBox VRcomboBox = new ComboBox();
-        public CreateTag(CreateTagParameter ctp) { }
+        public CreateTag(CreateTagParameter ctp)
+        {
+            InitializeComponent();
+            TagtextBox.Text = ctp.tag;
+            SQtextBox.Text = ctp.sq;
+            VRcomboBox.SelectedItem = ctp.vr;
+            DatatextBox.Text = ctp.data;
+        }
+
+        private void Filebutton_Click(object sender, System.EventArgs e)
+        {
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                FiletextBox.Text = openFileDialog.FileName;
+                FileradioButton.Checked = true;
+            }
+        }
     }
 }
