@@ -108,7 +108,7 @@ namespace CreateDicom
         /// Subtracts this element's byte size from every open defined-length sequence except one
         /// opened by this element. It then closes, from the innermost outward, sequences that ran
         /// to zero and the innermost undefined-length sequence when a sequence delimiter
-        /// (FFFE,E00D) is seen.
+        /// (FFFE,E0DD) is seen.
         /// </summary>
         private void sq_check(DicomData temp)
         {
@@ -128,7 +128,7 @@ namespace CreateDicom
             bool fffefile = true;
             for (int j = (Sqlength.Count - 1); j >= 0; j--)
             {
-                if (fffefile && (Sqlength[j] == 0xffffffff && temp.Group == 0xfffe && temp.Element == 0xe00d))
+                if (fffefile && (Sqlength[j] == 0xffffffff && temp.Group == 0xfffe && temp.Element == 0xe0dd))
                 {
                     Sqlength.RemoveAt(j);
                     fffefile = false;
