@@ -865,9 +865,9 @@ namespace CreateDicom
         }
 
         /// <summary>
-        /// The order matters. Data and Vr are replaced first, then ChangeLength sizes the row by
-        /// its new VR and updates its parents, and then the grid cells are refreshed from td. A
-        /// cancelled dialog or an empty VR changes nothing.
+        /// The order matters. Vr is replaced first so that Data is encoded by the new VR, then
+        /// ChangeLength sizes the row by its new VR and updates its parents, and then the grid cells
+        /// are refreshed from td. A cancelled dialog or an empty VR changes nothing.
         /// </summary>
         private void TE_editMenuItem_Click(object sender, EventArgs e)
         {
@@ -881,6 +881,7 @@ namespace CreateDicom
                 CreateTag dlg = new CreateTag(ctp);
                 if (ctp.vr != "" && dlg.ShowDialog() == DialogResult.OK)
                 {
+                    td.dcm[rindex].Vr = dlg.VRcomboBox.Text;
                     if (dlg.InputradioButton.Checked)
                     {
                         // A checked JIS radio passes 0 here, otherwise 1; DefCharFlag below uses 1
@@ -891,7 +892,6 @@ namespace CreateDicom
                     {
                         td.dcm[rindex].Data = td.ddvtagToFiledata(dlg.FiletextBox.Text);
                     }
-                    td.dcm[rindex].Vr = dlg.VRcomboBox.Text;
                     this.ChangeLength(rindex);
                     td.DefCharFlag = dlg.JISradioButton.Checked ? 1 : 8;
                     ddv["Vr", rindex].Value = td.dcm[rindex].Vr;
@@ -1271,8 +1271,10 @@ namespace CreateDicom
                 deleteDicomDataRow(ii);
             }
             
-            // An SQ of undefined length directly before the deleted range is set to Length 0.
-            if (td.dcm[index - 1].Vr == "SQ" && td.dcm[index - 1].Length == 0xFFFFFFFF)
+            // An SQ of undefined length directly before the deleted range, left with no items, is
+            // set to Length 0.
+            if (td.dcm[index - 1].Vr == "SQ" && td.dcm[index - 1].Length == 0xFFFFFFFF
+                && (index == td.dcm.Count || td.dcm[index].SqDepth <= td.dcm[index - 1].SqDepth))
             {
                 td.dcm[index - 1].Length = 0;
                 ddv["Length", index - 1].Value = td.dcm[index - 1].Length.ToString("D8");
