@@ -49,6 +49,7 @@ namespace CreateDicom
             InitializeComponent();
             td = Init_Parameter();
             ctp.td = td;
+            ddv_init_position = this.ddv.Location.Y;        // 読み込まれる前にとっとく
 
             // One argument opens that file and two open a comparison; empty arguments are ignored.
             if (args.Length > 0)
@@ -65,7 +66,6 @@ namespace CreateDicom
             // createObject出力パラメータ, so adding a member there adds a slot.
             MemberInfo[] members = type0.GetMembers(BindingFlags.Static | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
             obj位置個数 = members.Length;
-            ddv_init_position = this.ddv.Location.Y;        // 読み込まれる前にとっとく
         }
 
         //************************  ＩＮＩＴ   PARAMETER **********************//
@@ -235,6 +235,7 @@ namespace CreateDicom
             HeaderMenuItem.Enabled = true;
             TagEditMenuItem.Enabled = false;
             TagEditMenuItem.Checked = false;
+            Currentfilename = file1;
             Comparefilename = file2;
             this.Text = System.IO.Path.GetFileName(file1) + " - " + System.IO.Path.GetFileName(file2) + " の比較";
             ShowCompareFiles(file1, file2);
