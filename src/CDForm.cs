@@ -124,9 +124,9 @@ namespace CreateDicom
                 Currentfilename = opendicomFileDialog.FileName;
                 if (opendicomFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    // Only a window in normal mode turns into a comparison; any other window
+                    // Only a window showing no file turns into a comparison; any other window
                     // starts a new process.
-                    if (modeflag == (int)ModeFlag.normal)
+                    if (this.ddv.Rows.Count == 0)
                         ShowCompareDicomData(Currentfilename, opendicomFileDialog.FileName);
                     else 
                     {
