@@ -400,8 +400,8 @@ namespace CreateDicom
             int savefliter = save書式種類ナンバー();
             saveTextFileDialog.FilterIndex = savefliter;
 
-            saveDicomFileDialog.OverwritePrompt = true;
-            saveDicomFileDialog.FileName = Path.GetFileNameWithoutExtension(Currentfilename);
+            saveTextFileDialog.OverwritePrompt = true;
+            saveTextFileDialog.FileName = Path.GetFileNameWithoutExtension(Currentfilename);
 
             if (saveTextFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -970,8 +970,8 @@ namespace CreateDicom
         }
         private void saveTextFileDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (saveDicomFileDialog.FilterIndex == 4)
-                saveDicomFileDialog.OverwritePrompt = false;    // シートの追加なので確認不要
+            if (saveTextFileDialog.FilterIndex == 4)
+                saveTextFileDialog.OverwritePrompt = false;    // シートの追加なので確認不要
         }
 
 
