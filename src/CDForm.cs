@@ -401,7 +401,8 @@ namespace CreateDicom
             int savefliter = save書式種類ナンバー();
             saveTextFileDialog.FilterIndex = savefliter;
 
-            saveTextFileDialog.OverwritePrompt = true;
+            // The question comes before FileOk, so adding a sheet must not ask from the start.
+            saveTextFileDialog.OverwritePrompt = savefliter != 4;
             saveTextFileDialog.FileName = Path.GetFileNameWithoutExtension(Currentfilename);
 
             if (saveTextFileDialog.ShowDialog() == DialogResult.OK)

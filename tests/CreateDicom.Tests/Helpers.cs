@@ -16,7 +16,7 @@ namespace CreateDicom.Tests
     {
         readonly Timer timer = new Timer { Interval = 100 };
         readonly Queue<Action<Form>> answers;
-        readonly HashSet<Form> seen = new HashSet<Form>();
+        readonly Dictionary<Form, int> seen = new Dictionary<Form, int>();
         public readonly List<string> Shown = new List<string>();
 
         public Dialogs(params Action<Form>[] answers)
@@ -30,11 +30,20 @@ namespace CreateDicom.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!f.Modal || !f.Visible || !seen.Add(f)) continue;
+                if (!f.Modal || !f.Visible) continue;
+                // A dialog left open for long, as after a wrong answer, is closed so the test fails
+                // instead of hanging.
+                if (seen.ContainsKey(f))
+                {
+                    if (++seen[f] == 100) f.Close();
+                    continue;
+                }
+                seen[f] = 0;
                 var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Shown.Add(f.Text + (text != null ? ": " + text.GetValue(f) : ""));
-                if (answers.Count > 0) answers.Dequeue()(f);
-                else f.Close();
+                // Answered after this tick, so a dialog that the answer opens is seen too.
+                Action<Form> answer = answers.Count > 0 ? answers.Dequeue() : (x => x.Close());
+                f.BeginInvoke((MethodInvoker)(() => answer(f)));
             }
         }
 

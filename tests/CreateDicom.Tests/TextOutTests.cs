@@ -53,15 +53,15 @@ namespace CreateDicom.Tests
                 Choose(form, out書式.excel, out書式_Excel単体保存.上書き新規);
                 using (new Dialogs(Dialogs.File(p + ".xlsx"))) Ui.Click(form, "TextOutMenuItem_Click");
                 Choose(form, out書式.excel, out書式_Excel単体保存.既存ファイルにシート追加);
-                // Mono asks to overwrite before FileOk runs, so Save is pressed later and the question answered.
-                using (new Dialogs(f => { Dialogs.All(f).OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = p + ".xlsx";
-                    f.BeginInvoke((MethodInvoker)(() => Dialogs.Press("Save")(f))); }, Dialogs.Press("OK")))
+                using (var d = new Dialogs(Dialogs.File(p + ".xlsx")))
+                {
                     Ui.Click(form, "TextOutMenuItem_Click");
+                    Assert.Single(d.Shown);  // adding a sheet asks no overwrite question
+                }
                 string csv = Text(p + ".csv"), txt = Text(p + ".txt");
                 string[] book = Book(p + ".xlsx");
                 Assert.Equal(2, book.Length);
-                if (p.EndsWith("one"))  // a comparison started with two arguments offers no name
-                    Assert.Equal(new[] { "a", "a", "a(0001)" }, new[] { offered }.Concat(book.Select(s => s.Split(':')[0])));
+                Assert.Equal(new[] { "a", "a", "a(0001)" }, new[] { offered }.Concat(book.Select(s => s.Split(':')[0])));
                 Assert.Equal(book[0].Substring(book[0].IndexOf(':')), book[1].Substring(book[1].IndexOf(':')));
                 Assert.Contains("\"00100010\",\"00000010\",\"PN\"", csv);
                 Assert.Equal(csv.Replace("\",\"", "\"\t\""), txt);
