@@ -124,9 +124,9 @@ namespace CreateDicom
                 Currentfilename = opendicomFileDialog.FileName;
                 if (opendicomFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    // Only a window showing no file turns into a comparison; any other window
+                    // Only a window in normal mode turns into a comparison; any other window
                     // starts a new process.
-                    if (this.ddv.Rows.Count == 0)
+                    if (modeflag == (int)ModeFlag.normal)
                         ShowCompareDicomData(Currentfilename, opendicomFileDialog.FileName);
                     else 
                     {
@@ -152,6 +152,8 @@ namespace CreateDicom
             modeflag = (int)ModeFlag.normal;
             Currentfilename = dfile;            // このファイルを保存していく
             ddv.Rows.Clear();
+            // A comparison that could not read its files leaves the Status column behind.
+            if (ddv.Columns["Status"] != null) ddv.Columns.Remove("Status");
             int ret = td.OpenDicomFile(dfile);
             if (ret == 0xFFFF)
             {
@@ -231,7 +233,9 @@ namespace CreateDicom
             cdd.CompareDicom(td, td0);
             SyntaxCheckButton.Enabled = false;
             SyntaxcheckMenuItem.Enabled = false;
+            toolStripDropDownButton.Enabled = false;    // 再読み込みは比較を file1 だけにしてしまう
             TextOutMenuItem.Enabled = true;
+            tool_FileSaveText.Enabled = true;
             HeaderMenuItem.Enabled = true;
             TagEditMenuItem.Enabled = false;
             TagEditMenuItem.Checked = false;
@@ -401,8 +405,8 @@ namespace CreateDicom
             int savefliter = save書式種類ナンバー();
             saveTextFileDialog.FilterIndex = savefliter;
 
-            // The question comes before FileOk, so adding a sheet must not ask from the start.
-            saveTextFileDialog.OverwritePrompt = savefliter != 4;
+            // The dialog would ask before FileOk, whatever type is chosen; FileOk asks instead.
+            saveTextFileDialog.OverwritePrompt = false;
             saveTextFileDialog.FileName = Path.GetFileNameWithoutExtension(Currentfilename);
 
             if (saveTextFileDialog.ShowDialog() == DialogResult.OK)
@@ -562,6 +566,7 @@ namespace CreateDicom
             dlg.element_init();
             dlg.DicFilename = cd設定群.まとめデータ.dcmp.dic標準辞書;
             dlg.ShowDialog();
+            td.LoadMainDicFile(dlg.DicFilename);     // 次に読むファイルから登録したタグを使う
 
         }
 
@@ -573,6 +578,7 @@ namespace CreateDicom
             dlg.element_init();
             dlg.DicFilename = cd設定群.まとめデータ.dcmp.dicプライベート辞書;
             dlg.ShowDialog();
+            td.LoadSubDicFile(dlg.DicFilename);      // 次に読むファイルから登録したタグを使う
 
         }
 
@@ -596,6 +602,12 @@ namespace CreateDicom
                 ddv.Location = new Point(0, ddv.Location.Y + toolStrip1.Size.Height);
                 ddv.Size = new Size(ddv.Size.Width, ddv.Size.Height - toolStrip1.Size.Height);
             }
+            // The comparison labels and ddv_init_position move with the grid, so the labels stay
+            // above it and later comparisons start under the toolbar as it is now.
+            int move = ToolbarDispMenuItem.Checked ? toolStrip1.Size.Height : -toolStrip1.Size.Height;
+            ddv_init_position += move;
+            foreach (Control c in Controls.Find(Label1_Name, false).Concat(Controls.Find(Label2_Name, false)))
+                c.Top += move;
         }
 
         private void tool_FileOpen_Click(object sender, EventArgs e)
@@ -934,8 +946,9 @@ namespace CreateDicom
             int rindex = ddv.CurrentCellAddress.Y;
             if (rindex != -1)
             {
-                // This menu-bar check excludes "--", null, empty and SQ rows.
-                if (td.dcm[rindex].Vr == "--" || td.dcm[rindex].Vr == null || td.dcm[rindex].Vr == "" || td.dcm[rindex].Vr == "SQ")
+                // This menu-bar check, like the context menu's, excludes "--", null, empty, SQ and
+                // UN rows.
+                if (td.dcm[rindex].Vr == "--" || td.dcm[rindex].Vr == null || td.dcm[rindex].Vr == "" || td.dcm[rindex].Vr == "SQ" || td.dcm[rindex].Vr == "UN")
                 {
                     this.TEM_editMenuItem.Enabled = false;
                     this.TEM_ForwardMenuItem.Enabled = false;
@@ -975,8 +988,11 @@ namespace CreateDicom
         }
         private void saveTextFileDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (saveTextFileDialog.FilterIndex == 4)
-                saveTextFileDialog.OverwritePrompt = false;    // シートの追加なので確認不要
+            // シートの追加なので確認不要. The other types ask, and No keeps the dialog open.
+            if (saveTextFileDialog.FilterIndex != 4 && File.Exists(saveTextFileDialog.FileName)
+                && MessageBox.Show(saveTextFileDialog.FileName + " は既に存在します。\n上書きしますか？", "名前を付けて保存",
+                                   MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+                e.Cancel = true;
         }
 
 
@@ -985,7 +1001,8 @@ namespace CreateDicom
         private void WriteDetail(int cindex, int rindex)
         {
             // Writes the row's raw Data bytes with no tag header. The default name is the source
-            // file name plus "(GGGG,EEEE)", and FileMode.Create replaces an existing file.
+            // file name plus "(GGGG,EEEE)", and FileMode.Create replaces an existing file. A row
+            // with no value (SQ, item) writes an empty file.
             DicomData dcmdata = td.dcm[rindex];
             this.saveTagBinFileDialog.Title = "(" + dcmdata.Group.ToString("X04") + "," + dcmdata.Element.ToString("X04") + ")のファイル書き出し";
             saveTagBinFileDialog.FileName = Path.GetFileName(Currentfilename) + "(" + dcmdata.Group.ToString("X04") + "," + dcmdata.Element.ToString("X04") + ")";
@@ -995,7 +1012,7 @@ namespace CreateDicom
                 {
                     using (BinaryWriter bw = new BinaryWriter(wfs))
                     {
-                        bw.Write(td.dcm[rindex].Data);
+                        if (td.dcm[rindex].Data != null) bw.Write(td.dcm[rindex].Data);
                     }
                 }                
             }

@@ -170,6 +170,7 @@ namespace CreateDicom
             this.OKbutton.Size = new System.Drawing.Size(75, 23);
             this.OKbutton.Text = "OK";
             this.OKbutton.UseVisualStyleBackColor = true;
+            this.OKbutton.Click += new System.EventHandler(this.OKbutton_Click);
             // 
             // Cancelbutton
             // 

@@ -16,6 +16,18 @@ namespace CreateDicom
             DatatextBox.Text = ctp.data;
         }
 
+        /// <summary>
+        /// ファイルから読み込む時、読めないファイルならOKで閉じない
+        /// </summary>
+        private void OKbutton_Click(object sender, System.EventArgs e)
+        {
+            if (FileradioButton.Checked && !System.IO.File.Exists(FiletextBox.Text))
+            {
+                MessageBox.Show("ファイルを読み込めません。(" + FiletextBox.Text + ")", "タグ編集");
+                DialogResult = DialogResult.None;
+            }
+        }
+
         private void Filebutton_Click(object sender, System.EventArgs e)
         {
             if (openFileDialog.ShowDialog() == DialogResult.OK)

@@ -48,14 +48,32 @@ namespace CreateDicom
         }
 
         /// <summary>
+        /// 辞書ファイルを読む。読めなければ、ToDicomの辞書読み込みと同じくメッセージを出してnullを返す
+        /// </summary>
+        private XmlDocument 辞書読み込み()
+        {
+            XmlDocument doc = new XmlDocument();
+            try
+            {
+                doc.Load(DicFilename);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+                return null;
+            }
+            return doc;
+        }
+
+        /// <summary>
         /// 辞書にすでにあるタグなら、その内容を表示する
         /// </summary>
         private void tag_TextChanged(object sender, EventArgs e)
         {
             string tag = タグ名();
             if (tag == null) return;
-            XmlDocument doc = new XmlDocument();
-            doc.Load(DicFilename);
+            XmlDocument doc = 辞書読み込み();
+            if (doc == null) return;
             XmlNode node = doc.SelectSingleNode("/DicomDictionary/DicomTag/" + tag);
             if (node == null) return;
             comboBoxVR.Text = node.Attributes["VR"]?.Value;
@@ -85,8 +103,8 @@ namespace CreateDicom
                 MessageBox.Show("VRを入力してください。");
                 return;
             }
-            XmlDocument doc = new XmlDocument();
-            doc.Load(DicFilename);
+            XmlDocument doc = 辞書読み込み();
+            if (doc == null) return;
             XmlElement el = doc.CreateElement(tag);
             el.SetAttribute("VR", comboBoxVR.Text.Trim());
             el.SetAttribute("VM", textBoxVM.Text);

@@ -256,34 +256,50 @@ namespace CreateDicom
         public bool OutputBinaryfile(string file,bool header, int transfer)
         {
             header_flag = header;
-            SerchDicomData(transfer);
-            // SerchDicomData has already changed td.dcm before the file is opened. A failure
-            // during the write leaves the records converted.
-            using (var fs = new FileStream(file, FileMode.Create, FileAccess.Write))
-            using (var bw = new BinaryWriter(fs))
+            // SerchDicomData and the writers change td.dcm (byte order, transfer syntax UID,
+            // TagLength, group lengths). The window's records are put back afterwards, even when
+            // the write fails, so later writes, edits and text output see what the grid shows.
+            var saved = new List<DicomData>();
+            foreach (DicomData d in td.dcm)
+                saved.Add(new DicomData { Data = d.Data == null ? null : (byte[])d.Data.Clone(), Length = d.Length, TagLength = d.TagLength });
+            try
             {
-                if (header_flag)
+                SerchDicomData(transfer);
+                using (var fs = new FileStream(file, FileMode.Create, FileAccess.Write))
+                using (var bw = new BinaryWriter(fs))
                 {
-                    // Preamble and prefix are written only when both are set. Otherwise the file
-                    // starts straight at the first element.
-                    if (td.Preamble != null && td.Prefix != null)
+                    if (header_flag)
                     {
-                        bw.Write(td.Preamble);
-                        bw.Write(td.Prefix);
-                    }
-                }
-                for (int i = 0; i < td.dcm.Count; i++)
-                {
-                    // Without a header, all group 0002 records are left out. Those are the meta
-                    // elements that would follow the preamble.
-                    if (header_flag || td.dcm[i].Group != 2)
-                    {
-                        byte[] data = SettingBinary(i);
-                        if (data != null)
+                        // Preamble and prefix are written only when both are set. Otherwise the file
+                        // starts straight at the first element.
+                        if (td.Preamble != null && td.Prefix != null)
                         {
-                            bw.Write(data);
+                            bw.Write(td.Preamble);
+                            bw.Write(td.Prefix);
                         }
                     }
+                    for (int i = 0; i < td.dcm.Count; i++)
+                    {
+                        // Without a header, all group 0002 records are left out. Those are the meta
+                        // elements that would follow the preamble.
+                        if (header_flag || td.dcm[i].Group != 2)
+                        {
+                            byte[] data = SettingBinary(i);
+                            if (data != null)
+                            {
+                                bw.Write(data);
+                            }
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                for (int i = 0; i < saved.Count; i++)
+                {
+                    td.dcm[i].Data = saved[i].Data;
+                    td.dcm[i].Length = saved[i].Length;
+                    td.dcm[i].TagLength = saved[i].TagLength;
                 }
             }
             return true;

@@ -135,6 +135,11 @@ namespace CreateDicom
             {
                 excel一括 = radioButton複数シート.Checked ? out書式_Excel一括保存.複数シート型 : out書式_Excel一括保存.個別ファイル型;
             }
+            if (excel一括 == out書式_Excel一括保存.複数シート型 && textBoxブック名.Text.Trim() == "")
+            {
+                MessageBox.Show("ブック名を指定してください。", "テキスト化-一括");
+                return;
+            }
             string[] 拡張子 = { ".csv", ".txt", ".xlsx" };
 
             int count = 0;

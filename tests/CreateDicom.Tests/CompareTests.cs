@@ -67,6 +67,9 @@ namespace CreateDicom.Tests
             Assert.Equal(init, labels[0].Top);
             Assert.Equal(labels[1].Bottom, Ui.Get<DataGridView>(form, "ddv").Top);
             Assert.Equal(form.TDs.まとめデータ.setcolor.file比較2, labels[1].BackColor);
+            // A reread would put file1 alone in place of the comparison; the text output runs from the toolbar too.
+            Assert.False(Ui.Get<ToolStripDropDownButton>(form, "toolStripDropDownButton").Enabled);
+            Assert.True(Ui.Get<ToolStripButton>(form, "tool_FileSaveText").Enabled);
         }
 
         [Fact]
@@ -87,7 +90,7 @@ namespace CreateDicom.Tests
             var dir = Ui.TempDir();
             var a = Dcm.Write(dir, "a.dcm", Dcm.File(2, true, Dcm.Sample(2)));
             var n = Dcm.Write(dir, "n.dcm", Dcm.File(2, false, Dcm.Sample(2)));
-            var form = new CDForm(new string[0]);
+            var form = new CDForm(new[] { a });     // a window in normal mode turns into the comparison
             // The one file dialog is shown twice, so a second Dialogs answers its second showing.
             Dialogs second = null;
             using (new Dialogs(f => { Dialogs.File(a)(f); second = new Dialogs(Dialogs.File(n)); }))
@@ -118,6 +121,10 @@ namespace CreateDicom.Tests
             var form = new CDForm(new[] { Path.Combine(dir, "a.dcm"), Path.Combine(dir, "b.dcm") });
             var grid = Ui.Get<DataGridView>(form, "ddv");
             var before = new[] { grid.Top, grid.Height, Labels(form)[1].Top };
+            var bar = Ui.Get<ToolStrip>(form, "toolStrip1").Height;
+            Ui.Click(form, "ToolbarDispMenuItem_Click");      // the labels move up with the grid
+            Assert.Equal(new[] { before[0] - bar, before[1] + bar, before[2] - bar }, new[] { grid.Top, grid.Height, Labels(form)[1].Top });
+            before = new[] { grid.Top, grid.Height, Labels(form)[1].Top };
             var cwd = Environment.CurrentDirectory;
             Environment.CurrentDirectory = dir;     // the settings file is written here
             try
@@ -138,14 +145,21 @@ namespace CreateDicom.Tests
         {
             var dir = Ui.TempDir();
             var a = Dcm.Write(dir, "a.dcm", Dcm.File(2, true, Dcm.Sample(2)));
+            CDForm form;
             using (var d = new Dialogs())
             {
-                var form = new CDForm(new[] { a, Path.Combine(dir, "zz.dcm") });
+                form = new CDForm(new[] { a, Path.Combine(dir, "zz.dcm") });
                 Assert.Contains(d.Shown, s => s.Contains("zz.dcm"));
                 Assert.Equal(0, Ui.Get<DataGridView>(form, "ddv").Rows.Count);
                 Assert.Empty(Labels(form));
                 Assert.EndsWith("(" + Path.Combine(dir, "zz.dcm") + ")", Ui.Get<ToolStripStatusLabel>(form, "StatusLabel").Text);
             }
+
+            // A file then opened in that window has the six columns, values under their headers.
+            using (new Dialogs(Dialogs.File(a))) Ui.Click(form, "DrMenuItem_Click");
+            var grid = Ui.Get<DataGridView>(form, "ddv");
+            Assert.Equal(6, grid.Columns.Count);
+            Assert.Equal(new[] { "00100010", "00000010", "PN", "1", "患者名", "TEST^TARO " }, Ui.Row(grid, 5));
         }
     }
 }

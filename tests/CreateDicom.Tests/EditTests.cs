@@ -84,14 +84,17 @@ namespace CreateDicom.Tests
         }
 
         [Fact]
-        public void WriteBinSavesTheValueBytes()
+        public void WriteBinSavesTheValueBytesAndNoneForASequence()
         {
             DataGridView g;
-            var form = Open(Dcm.Sample(2), out g);
+            var form = Open(Dcm.Cat(Dcm.Sample(2), Dcm.Sq(2, 0x0040, 0x0275, true, Dcm.Item(2, true))), out g);
             var path = Path.Combine(Ui.TempDir(), "pn.bin");
             g.CurrentCell = g[0, Find(g, "00100010")];
             using (new Dialogs(Dialogs.File(path))) Ui.Click(form, "WriteBinToolStripMenuItem_Click");
             Assert.Equal("TEST^TARO ", Encoding.ASCII.GetString(File.ReadAllBytes(path)));
+            g.CurrentCell = g[0, Find(g, "00400275")];
+            using (new Dialogs(Dialogs.File(path + ".sq"))) Ui.Click(form, "WriteBinToolStripMenuItem_Click");
+            Assert.Empty(File.ReadAllBytes(path + ".sq"));
         }
 
         [Fact]
@@ -122,14 +125,32 @@ namespace CreateDicom.Tests
         public void EditSetsVrValueOrFileBytesAndCancelKeepsTheRow()
         {
             DataGridView g;
-            var form = Open(Dcm.Sample(2), out g);
+            var form = Open(Dcm.Cat(Dcm.Sample(2), Dcm.El(2, 0x0011, 0x1010, "UN", new byte[4])), out g);
+            g.CurrentCell = g[0, Find(g, "00111010")];
+            Ui.Click(form, "TagEditMenuItem_DropDownOpening");
+            Assert.False(Ui.Get<ToolStripMenuItem>(form, "TEM_editMenuItem").Enabled);
             int rows = Find(g, "00280010");
             Edit(form, g, rows, "TE_editMenuItem_Click", d => { Assert.Equal("US", d.VRcomboBox.Text); d.VRcomboBox.SelectedItem = "UL"; d.DatatextBox.Text = "70000"; });
             Assert.Equal(new[] { "00280010", "00000004", "UL", "1", "行", "70000" }, Ui.Row(g, rows));
 
             var file = Dcm.Write(Ui.TempDir(), "v.bin", Encoding.ASCII.GetBytes("XY12"));
             int id = Find(g, "00100020");
-            Edit(form, g, id, "TE_editMenuItem_Click", d => { d.FiletextBox.Text = file; Check(d, "FileradioButton"); });
+            bool open = false;
+            // A file that can't be read is told, and the dialog stays for another choice.
+            using (var d = new Dialogs(Dialogs.Then(f =>
+            {
+                Check(f, "FileradioButton");
+                ((CreateTag)f).FiletextBox.Text = file + ".gone";
+                Dialogs.Press("OK")(f);
+                open = f.Visible;
+                ((CreateTag)f).FiletextBox.Text = file;
+            }, "OK")))
+            {
+                g.CurrentCell = g[0, id];
+                Ui.Click(form, "TE_editMenuItem_Click");
+                Assert.Contains("ファイルを読み込めません", d.Shown[1]);
+            }
+            Assert.True(open);
             Assert.Equal(new[] { "00000004", "LO" }, Ui.Row(g, id).Skip(1).Take(2));
             Assert.Equal("XY12", Ui.Row(g, id)[5]);
 

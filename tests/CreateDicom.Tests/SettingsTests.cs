@@ -156,7 +156,9 @@ namespace CreateDicom.Tests
                 Ui.Click(form, "pDicEditMenuItem_Click");
             Assert.Equal("LO 私的名2", shown);
 
-            Assert.Equal("私的名2", Desc(new CDForm(new[] { dcm }), "00091001"));
+            // The file opened next in the same window uses the registered name.
+            using (new Dialogs(Dialogs.File(dcm))) Ui.Click(form, "DrMenuItem_Click");
+            Assert.Equal("私的名2", Desc(form, "00091001"));
         }
 
         [Fact]
@@ -181,6 +183,16 @@ namespace CreateDicom.Tests
                 Assert.Contains("VRを入力", d.Shown[2]);
             }
             Assert.Equal(before, File.ReadAllBytes(edit.DicFilename));
+
+            // A dictionary that can't be read is told, on the typed tag and on 登録.
+            edit.DicFilename = Path.Combine(dir, "none", "x.xml");
+            using (var d = new Dialogs(Dialogs.Press("OK"), Dialogs.Press("OK")))
+            {
+                Fill(edit, "0008", "1001", "LO");
+                Ui.Click(edit, "button登録_Click");
+                Assert.Equal(2, d.Shown.Count);
+                Assert.All(d.Shown, m => Assert.Contains("x.xml", m));
+            }
         }
 
         [Fact]

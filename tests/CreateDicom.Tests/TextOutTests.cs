@@ -75,6 +75,37 @@ namespace CreateDicom.Tests
             }
         }
 
+        /// <summary>Chooses the type at the 1-based index in the save dialog's type list.</summary>
+        static void Type(Form f, int index)
+        {
+            Dialogs.All(f).OfType<ComboBox>().First(c => c.Items.Cast<object>().Any(i => i.ToString().StartsWith("csv"))).SelectedIndex = index - 1;
+        }
+
+        [Fact]
+        public void TheOverwriteQuestionFollowsTheTypeChosenInTheDialog()
+        {
+            var dir = Ui.TempDir();
+            var form = new CDForm(new[] { Make(dir, "a.dcm", "TEST^TARO", new byte[2]) });
+            string book = Path.Combine(dir, "book.xlsx"), csv = Dcm.Write(dir, "a.csv", new byte[] { 0x41 });
+            Choose(form, out書式.excel, out書式_Excel単体保存.上書き新規);
+            using (new Dialogs(Dialogs.File(book))) Ui.Click(form, "TextOutMenuItem_Click");
+            Choose(form, out書式.csv, out書式_Excel単体保存.上書き新規);
+            using (var d = new Dialogs(f => { Type(f, 4); Dialogs.File(book)(f); }))
+            {
+                Ui.Click(form, "TextOutMenuItem_Click");
+                Assert.Single(d.Shown);
+            }
+            Assert.Equal(2, Book(book).Length);
+
+            Choose(form, out書式.excel, out書式_Excel単体保存.既存ファイルにシート追加);
+            using (var d = new Dialogs(f => { Type(f, 1); Dialogs.File(csv)(f); Dialogs.Press("Cancel")(f); }, Dialogs.Press("No")))
+            {
+                Ui.Click(form, "TextOutMenuItem_Click");
+                Assert.Contains("上書きしますか", d.Shown[1]);
+            }
+            Assert.Equal("A", File.ReadAllText(csv));
+        }
+
         /// <summary>Opens テキスト化-一括 from the menu, lets set fill it, runs it and closes it.</summary>
         static Dialogs Batch(CDForm form, string[] files, string outdir, System.Action<Form> set, params System.Action<Form>[] more)
         {
@@ -152,7 +183,9 @@ namespace CreateDicom.Tests
             var empty = Ui.TempDir();
             d = Batch(form, new string[0], empty, f => { });
             var d2 = Batch(form, files, Path.Combine(empty, "none"), f => { });
-            Assert.Equal(new[] { "テキスト化-一括: 変換するファイルがありません。", "テキスト化-一括: 出力フォルダを指定してください。" }, new[] { d.Shown[1], d2.Shown[1] });
+            var d3 = Batch(form, files, empty, f => { Check(f, "radioButtonExcel"); Check(f, "radioButton複数シート"); Ui.Get<TextBox>(f, "textBoxブック名").Text = ""; });
+            Assert.Equal(new[] { "テキスト化-一括: 変換するファイルがありません。", "テキスト化-一括: 出力フォルダを指定してください。", "テキスト化-一括: ブック名を指定してください。" },
+                         new[] { d.Shown[1], d2.Shown[1], d3.Shown[1] });
             Assert.Empty(Directory.GetFiles(empty));
         }
     }

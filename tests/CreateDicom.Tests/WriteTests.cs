@@ -18,10 +18,10 @@ namespace CreateDicom.Tests
         }
 
         /// <summary>Opens the file in CDForm, runs File > DICOMファイル化 with the given choices and returns what was written.</summary>
-        static byte[] Write(string path, int transfer, bool header, out bool[] offered)
+        static byte[] Write(string path, int transfer, bool header, out bool[] offered, CDForm form = null)
         {
-            var output = Path.Combine(Path.GetDirectoryName(path), "out.dcm");
-            var form = new CDForm(new[] { path });
+            var output = Path.Combine(Ui.TempDir(), "out.dcm");
+            form = form ?? new CDForm(new[] { path });
             bool[] seen = null;
             using (new Dialogs(Dialogs.Then(f =>
             {
@@ -50,6 +50,18 @@ namespace CreateDicom.Tests
 
             Assert.Equal(new[] { true, true, true, true }, offered);
             Assert.Equal(Dcm.File(to == 0 ? from : to, header, Body(to == 0 ? from : to)), written);
+        }
+
+        [Fact]
+        public void AWriteLeavesTheWindowsRecordsAsTheyWere()
+        {
+            var input = Dcm.File(2, true, Body(2));
+            var path = Dcm.Write(Ui.TempDir(), "a.dcm", input);
+            var form = new CDForm(new[] { path });
+            bool[] offered;
+            Assert.Equal(Dcm.File(3, true, Body(3)), Write(path, 3, true, out offered, form));
+            Assert.Equal(Dcm.File(1, true, Body(1)), Write(path, 1, true, out offered, form));
+            Assert.Equal(input, Write(path, 0, true, out offered, form));
         }
 
         [Fact]
