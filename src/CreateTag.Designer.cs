@@ -170,7 +170,6 @@ namespace CreateDicom
             this.OKbutton.Size = new System.Drawing.Size(75, 23);
             this.OKbutton.Text = "OK";
             this.OKbutton.UseVisualStyleBackColor = true;
-            this.OKbutton.Click += new System.EventHandler(this.OKbutton_Click);
             // 
             // Cancelbutton
             // 
@@ -210,6 +209,7 @@ namespace CreateDicom
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "タグ編集";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CreateTag_FormClosing);
             this.DatagroupBox.ResumeLayout(false);
             this.DatagroupBox.PerformLayout();
             this.CodegroupBox.ResumeLayout(false);

@@ -19,12 +19,12 @@ namespace CreateDicom
         /// <summary>
         /// ファイルから読み込む時、読めないファイルならOKで閉じない
         /// </summary>
-        private void OKbutton_Click(object sender, System.EventArgs e)
+        private void CreateTag_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (FileradioButton.Checked && !System.IO.File.Exists(FiletextBox.Text))
+            if (DialogResult == DialogResult.OK && FileradioButton.Checked && !System.IO.File.Exists(FiletextBox.Text))
             {
                 MessageBox.Show("ファイルを読み込めません。(" + FiletextBox.Text + ")", "タグ編集");
-                DialogResult = DialogResult.None;
+                e.Cancel = true;
             }
         }
 

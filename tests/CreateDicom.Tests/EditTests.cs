@@ -135,14 +135,15 @@ namespace CreateDicom.Tests
 
             var file = Dcm.Write(Ui.TempDir(), "v.bin", Encoding.ASCII.GetBytes("XY12"));
             int id = Find(g, "00100020");
-            bool open = false;
-            // A file that can't be read is told, and the dialog stays for another choice.
+            // A file that can't be read is told, and the dialog stays open for another choice.
+            bool closed = false, stayed = false;
             using (var d = new Dialogs(Dialogs.Then(f =>
             {
+                f.FormClosed += (o, e) => closed = true;
                 Check(f, "FileradioButton");
                 ((CreateTag)f).FiletextBox.Text = file + ".gone";
                 Dialogs.Press("OK")(f);
-                open = f.Visible;
+                stayed = !closed;
                 ((CreateTag)f).FiletextBox.Text = file;
             }, "OK")))
             {
@@ -150,7 +151,7 @@ namespace CreateDicom.Tests
                 Ui.Click(form, "TE_editMenuItem_Click");
                 Assert.Contains("ファイルを読み込めません", d.Shown[1]);
             }
-            Assert.True(open);
+            Assert.True(stayed);
             Assert.Equal(new[] { "00000004", "LO" }, Ui.Row(g, id).Skip(1).Take(2));
             Assert.Equal("XY12", Ui.Row(g, id)[5]);
 
