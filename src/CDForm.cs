@@ -405,8 +405,6 @@ namespace CreateDicom
             int savefliter = save書式種類ナンバー();
             saveTextFileDialog.FilterIndex = savefliter;
 
-            // The dialog would ask before FileOk, whatever type is chosen; FileOk asks instead.
-            saveTextFileDialog.OverwritePrompt = false;
             saveTextFileDialog.FileName = Path.GetFileNameWithoutExtension(Currentfilename);
 
             if (saveTextFileDialog.ShowDialog() == DialogResult.OK)
@@ -988,7 +986,8 @@ namespace CreateDicom
         }
         private void saveTextFileDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // シートの追加なので確認不要. The other types ask, and No keeps the dialog open.
+            // シートの追加なので確認不要. The other types ask, and No keeps the dialog open. The
+            // dialog's own question (OverwritePrompt, off) would come before FileOk for every type.
             if (saveTextFileDialog.FilterIndex != 4 && File.Exists(saveTextFileDialog.FileName)
                 && MessageBox.Show(saveTextFileDialog.FileName + " は既に存在します。\n上書きしますか？", "名前を付けて保存",
                                    MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
@@ -1842,6 +1841,7 @@ namespace CreateDicom
             // saveTextFileDialog
             // 
             this.saveTextFileDialog.Filter = "csvファイル(*.csv)|*.csv|タブ区切り(*.txt)|*.txt|Excelファイル - 新規または上書き(*.xlsx)|*.xlsx|Excelファイル - シート追加(*.xlsx)|*.xlsx";
+            this.saveTextFileDialog.OverwritePrompt = false;
             this.saveTextFileDialog.Title = "DICOMファイルのテキスト化";
             this.saveTextFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.saveTextFileDialog_FileOk);
             // 
