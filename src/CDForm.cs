@@ -160,7 +160,7 @@ namespace CreateDicom
                 StatusLabel.Text = "DICOMファイルを読み込めませんでした。";
                 return;
             }
-            else if (ret == 1)     //  ヘッダー無し
+            else if (ret == 1)     //  ヘッダー有り
             {
                 toolStripDropDownButton.Enabled = false;
                 HeaderMenuItem.Enabled = true;
@@ -1041,9 +1041,10 @@ namespace CreateDicom
             }
         }
         /// <summary>
-        /// Collects the tags of SQ rows met while walking back to the nearest depth-0 row,
-        /// outermost first, each followed by '&gt;'. A row inside SQ 00081140, itself inside SQ
-        /// 00400275, gives "00400275&gt;00081140&gt;". Returns null for a depth-0 row.
+        /// Collects the tags of the enclosing SQ rows, each shallower than the last one met, while
+        /// walking back to the nearest depth-0 row, outermost first, each followed by '&gt;'. A
+        /// row inside SQ 00081140, itself inside SQ 00400275, gives "00400275&gt;00081140&gt;";
+        /// a closed sibling SQ before it is left out. Returns null for a depth-0 row.
         /// </summary>
         private string SQ_struct(int index)
         {
@@ -1052,13 +1053,17 @@ namespace CreateDicom
             if (td.dcm[index].SqDepth != 0)
             {
                 int sindex = index;
+                int depth = td.dcm[index].SqDepth;
                 struct_str = "";
 
                 do
                 {
                     sindex--;
-                    if (td.dcm[sindex].Vr == "SQ")
+                    if (td.dcm[sindex].Vr == "SQ" && td.dcm[sindex].SqDepth < depth)
+                    {
                         struct_str = td.dcm[sindex].Tag.ToString("X08") + ">" + struct_str;
+                        depth = td.dcm[sindex].SqDepth;
+                    }
                 } while (td.dcm[sindex].SqDepth != 0);
             }
             return struct_str;

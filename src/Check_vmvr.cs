@@ -403,7 +403,7 @@ namespace CreateDicom
 				}
 				// Removes only one trailing pad space. Length then selects the form: 8 is a date,
 				// 9 an open range, 10 the dotted form, and 17 a closed range.
-				if (s[s.Length - 1] == ' ')  s = s.Substring(0, s.Length - 1);
+				if (s.Length > 0 && s[s.Length - 1] == ' ')  s = s.Substring(0, s.Length - 1);
 
 				if (s.Length == 8)
 				{
@@ -585,16 +585,16 @@ namespace CreateDicom
 					s += (char)tbb[i][j];
 				}
 				s = s.Trim(new char[] { ' ' });
-				Regex re = new Regex(@"^[\+\-]?[0-9]*$");
+				Regex re = new Regex(@"^[\+\-]?[0-9]+$");
 				if (re.IsMatch(s) == false)
 				{
 					SetErrorString(dd[index], 0x1F);
 				}
 				else
 				{
-					long ll = long.Parse(s);
+					long ll;
 					// The value must fit in a signed 32-bit integer: -2147483648 to 2147483647.
-					if (ll > Math.Pow(2, 31) - 1 || ll < Math.Pow (2 ,31)*(-1)) SetErrorString(dd[index], 0x21);
+					if (!long.TryParse(s, out ll) || ll > Math.Pow(2, 31) - 1 || ll < Math.Pow (2 ,31)*(-1)) SetErrorString(dd[index], 0x21);
 				}
 			}
 
@@ -647,7 +647,7 @@ namespace CreateDicom
 			for (int i = 0; i < tbb.Count; i++)
 			{
 				if (tbb[i].Length > 64) SetErrorString(dd[index], 0x11);
-				if(tbb[i][tbb[i].Length-2]==0) SetErrorString(dd[index], 0x23);
+				if(tbb[i].Length > 1 && tbb[i][tbb[i].Length-2]==0) SetErrorString(dd[index], 0x23);
 			}
 
 			//使用できる文字配列で構成されているかどうか
@@ -660,7 +660,7 @@ namespace CreateDicom
 					if (tbb[i][j] == 0) break;
 					s += (char)tbb[i][j];
 				}
-				Regex re = new Regex(@"[0-9]?[\.0-9]*");
+				Regex re = new Regex(@"^[0-9]?[\.0-9]*$");
 				if (re.IsMatch(s) == false) SetErrorString(dd[index], 0x24);
 				string[] s2 = s.Split(new char[] { '.' });
 				for (int j = 0; j < s2.Length; j++)

@@ -112,8 +112,8 @@ namespace CreateDicom
                     SetTransferUID(index);
                 }
 
-                // Only numeric VRs are reversed, per element width: 2 bytes for SS/US/OW, 4 for
-                // SL/UL/FL/AT/OF, 8 for FD. This runs again on every call, so a second call with
+                // Only numeric VRs are reversed, per element width: 2 bytes for SS/US/OW and for
+                // each half (group, element) of AT, 4 for SL/UL/FL/OF, 8 for FD. This runs again on every call, so a second call with
                 // the same flag swaps the bytes back.
                 switch (td.dcm[index].Vr)
                 {
@@ -140,6 +140,7 @@ namespace CreateDicom
                     case "SS":
                     case "US":
                     case "OW":
+                    case "AT":
                         if (!endianflag)
                         {
                             SettingBinaryNum(index, 2);
@@ -148,7 +149,6 @@ namespace CreateDicom
                     case "SL":
                     case "UL":
                     case "FL":
-                    case "AT":
                     case "OF":
                         if (!endianflag)
                         {
@@ -256,6 +256,7 @@ namespace CreateDicom
         public bool OutputBinaryfile(string file,bool header, int transfer)
         {
             header_flag = header;
+            binary_7fe0flag = false;
             // SerchDicomData and the writers change td.dcm (byte order, transfer syntax UID,
             // TagLength, group lengths). The window's records are put back afterwards, even when
             // the write fails, so later writes, edits and text output see what the grid shows.
@@ -440,8 +441,8 @@ namespace CreateDicom
                     break;
                 case "--":
                     // Set once undefined-length pixel data 7FE0,0010 has been written. From then
-                    // on, "--" items carry their bytes as fragments, and this stays set for later
-                    // calls on the same instance.
+                    // on, "--" items carry their bytes as fragments; OutputBinaryfile clears it
+                    // before each write.
                     if (binary_7fe0flag)
                     {
                         data = new byte[8 + datalength];

@@ -326,7 +326,7 @@ namespace CreateDicom
                 {
                     itemStrack = true;
                 }
-                else if(itemStrack && dcm[i].Group==0xfffe && dcm[i].Element==0xe00d)
+                else if(itemStrack && dcm[i].Group==0xfffe && dcm[i].Element==0xe0dd)
                 {
                     itemStrack = false;
                 }
@@ -352,7 +352,7 @@ namespace CreateDicom
                     }
 
 
-                    if (dcm[i].Group == 0xfffe && dcm[i].Element == 0xe000 && dcm[i].Length!=0xffffffff)
+                    if (!itemStrack && dcm[i].Group == 0xfffe && dcm[i].Element == 0xe000 && dcm[i].Length!=0xffffffff)
                     {
                         var temp = new StructLength
                         {
@@ -860,9 +860,9 @@ namespace CreateDicom
 
             for (int i = 0; SpCharListNum[i] != 16; i++)
             {
-                if (val[0] == SpCharDefList[i])
+                if (val[0].TrimEnd(' ') == SpCharDefList[i])
                     return SpCharListNum[i];
-                else if (val[0] == SpCharMultiList[i])
+                else if (val[0].TrimEnd(' ') == SpCharMultiList[i])
                 {
                     return SpCharListNum[i];
                 }
@@ -918,7 +918,7 @@ namespace CreateDicom
                 }
             }
 
-            if (CheckTransSyntax(d))
+            if (CheckTransSyntax(d.TrimEnd('\0')))
             {
                 return 2;//VR_FLAG
             }

@@ -171,7 +171,7 @@ namespace CreateDicom
 
                 // Before a file is read TransSyntaxString is "xxx", which gives a path that does
                 // not match, so the result is "不明".
-                string xpath = uidroot + TransSyntaxString;
+                string xpath = uidroot + TransSyntaxString.TrimEnd('\0');
 
                 node = maindic.SelectSingleNode(xpath);
 
@@ -307,7 +307,7 @@ namespace CreateDicom
             try
             {
                 
-                fs = new FileStream(filename, FileMode.Open);
+                fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
 
                 // The cast limits files to int range; the whole file is read into memory.
                 int filelength = (int)fs.Length;
@@ -488,9 +488,9 @@ namespace CreateDicom
                 int nextcode = 1;
                 for (int i = 0; i < bin.Length; )
                 {
-                    // Shift_JIS bytes outside ASCII and half-width katakana are taken as the lead
-                    // byte of a two-byte character.
-                    if (bin[i] >= 0x20 && bin[i] < 0x7f)
+                    // Shift_JIS bytes outside ASCII (control codes such as tab, CR and LF included)
+                    // and half-width katakana are taken as the lead byte of a two-byte character.
+                    if (bin[i] < 0x80)
                     {
                         nextcode = 1;
                     }

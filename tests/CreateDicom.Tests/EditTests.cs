@@ -81,6 +81,17 @@ namespace CreateDicom.Tests
 
             var clean = new CDForm(new[] { Dcm.Write(Ui.TempDir(), "c.dcm", Dcm.File(2, true, Dcm.Sample(2))) });
             Assert.Equal("文法エラーはありません", Ui.Get<ToolStripStatusLabel>(clean, "StatusLabel").Text);
+
+            // Empty values after a trailing backslash, letters in a UID, a blank IS and one too long
+            // for a long are each told, and the check runs to the end.
+            var odd = Open(Dcm.Cat(Dcm.Text(2, 0x0008, 0x0020, "DA", "20260101\\"),
+                Dcm.Text(2, 0x0020, 0x000D, "UI", "1.2.3\\"),
+                Dcm.Text(2, 0x0020, 0x000E, "UI", "1.2.abc"),
+                Dcm.Text(2, 0x0020, 0x0011, "IS", " "),
+                Dcm.Text(2, 0x0020, 0x0012, "IS", "12345678901234567890")), out g);
+            Assert.EndsWith("(エラータグ数：5)", Ui.Get<ToolStripStatusLabel>(odd, "StatusLabel").Text);
+            Assert.Contains("使用できない文字", Show(odd, g, Find(g, "0020000E"), null));
+            Assert.Contains("有効範囲外です。", Show(odd, g, Find(g, "00200012"), null));
         }
 
         [Fact]
@@ -125,7 +136,9 @@ namespace CreateDicom.Tests
         public void EditSetsVrValueOrFileBytesAndCancelKeepsTheRow()
         {
             DataGridView g;
-            var form = Open(Dcm.Cat(Dcm.Sample(2), Dcm.El(2, 0x0011, 0x1010, "UN", new byte[4])), out g);
+            var form = Open(Dcm.Cat(Dcm.Sample(2), Dcm.El(2, 0x0011, 0x1010, "UN", new byte[4]), Dcm.Text(2, 0x0020, 0x4000, "LT", "AB\r\nCD"),
+                Dcm.Sq(2, 0x0040, 0x0275, true, Dcm.Item(2, true, Dcm.Sq(2, 0x0008, 0x1140, true, Dcm.Item(2, true)),
+                    Dcm.Sq(2, 0x0040, 0x0008, true, Dcm.Item(2, true, Dcm.Text(2, 0x0008, 0x0100, "SH", "CODE1")))))), out g);
             g.CurrentCell = g[0, Find(g, "00111010")];
             Ui.Click(form, "TagEditMenuItem_DropDownOpening");
             Assert.False(Ui.Get<ToolStripMenuItem>(form, "TEM_editMenuItem").Enabled);
@@ -157,6 +170,15 @@ namespace CreateDicom.Tests
 
             Edit(form, g, id, "TE_editMenuItem_Click", d => d.DatatextBox.Text = "ZZ", "キャンセル");
             Assert.Equal("XY12", Ui.Row(g, id)[5]);
+
+            // A line break stays a line break in JIS, and the path leaves out the closed sibling SQ.
+            int lt = Find(g, "00204000");
+            Edit(form, g, lt, "TE_editMenuItem_Click", d => { });
+            Assert.Equal(new[] { "00000006", "LT" }, Ui.Row(g, lt).Skip(1).Take(2));
+            Assert.Equal("AB\r\nCD", Ui.Row(g, lt)[5]);
+            string path = null;
+            Edit(form, g, Find(g, ">>00080100"), "TE_editMenuItem_Click", d => path = Ui.Get<TextBox>(d, "SQtextBox").Text, "キャンセル");
+            Assert.Equal("00400275>00400008>", path);
             Assert.Equal("70000", Ui.Row(WriteAndRead(form), rows)[5]);
         }
 

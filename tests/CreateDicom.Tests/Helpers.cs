@@ -201,9 +201,13 @@ namespace CreateDicom.Tests
         /// </summary>
         public static byte[] File(int syntax, bool header, params byte[][] elements)
         {
+            return header ? File(syntax == 1 ? ImLittle : syntax == 2 ? ExLittle : ExBig, elements) : Cat(elements);
+        }
+
+        /// <summary>A file whose header names the transfer syntax ts.</summary>
+        public static byte[] File(string ts, params byte[][] elements)
+        {
             var body = Cat(elements);
-            if (!header) return body;
-            string ts = syntax == 1 ? ImLittle : syntax == 2 ? ExLittle : ExBig;
             var meta = Cat(El(2, 2, 1, "OB", new byte[] { 0, 1 }),
                            Text(2, 2, 2, "UI", "1.2.840.10008.5.1.4.1.1.7"),
                            Text(2, 2, 0x10, "UI", ts));

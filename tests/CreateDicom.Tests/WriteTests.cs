@@ -7,14 +7,15 @@ namespace CreateDicom.Tests
 {
     public class WriteTests
     {
-        /// <summary>Patient data and a defined-length sequence holding another inside a defined-length item.</summary>
+        /// <summary>Patient data, a defined-length sequence holding another inside a defined-length item, and an AT.</summary>
         static byte[] Body(int s)
         {
             return Dcm.Cat(Dcm.Sample(s),
                 Dcm.Sq(s, 0x0008, 0x1140, true, Dcm.Item(s, true,
                     Dcm.Text(s, 0x0008, 0x1150, "UI", "1.2.3"),
                     Dcm.Sq(s, 0x0040, 0x0275, true, Dcm.Item(s, true, Dcm.Text(s, 0x0008, 0x1155, "UI", "1.2.3.4"))))),
-                Dcm.Sq(s, 0x0008, 0x1140, false, Dcm.Item(s, false, Dcm.Text(s, 0x0008, 0x1150, "UI", "1.2.5"))));
+                Dcm.Sq(s, 0x0008, 0x1140, false, Dcm.Item(s, false, Dcm.Text(s, 0x0008, 0x1150, "UI", "1.2.5"))),
+                Dcm.El(s, 0x0020, 0x9165, "AT", Dcm.US(s, 0x0018, 0x1060)));
         }
 
         /// <summary>Opens the file in CDForm, runs File > DICOMファイル化 with the given choices and returns what was written.</summary>
@@ -62,6 +63,16 @@ namespace CreateDicom.Tests
             Assert.Equal(Dcm.File(3, true, Body(3)), Write(path, 3, true, out offered, form));
             Assert.Equal(Dcm.File(1, true, Body(1)), Write(path, 1, true, out offered, form));
             Assert.Equal(input, Write(path, 0, true, out offered, form));
+        }
+
+        [Fact]
+        public void EncapsulatedPixelDataIsWrittenAsRead()
+        {
+            // JPEG baseline: an empty offset table and one fragment, closed by (FFFE,E0DD).
+            var input = Dcm.File("1.2.840.10008.1.2.4.50", Dcm.Sample(2), Dcm.El(2, 0x7fe0, 0x0010, "OB",
+                Dcm.Cat(Dcm.Item(2, true), Dcm.Item(2, true, new byte[] { 1, 2, 3, 4 }), new byte[] { 0xfe, 0xff, 0xdd, 0xe0, 0, 0, 0, 0 }), 0xffffffff));
+            bool[] offered;
+            Assert.Equal(input, Write(Dcm.Write(Ui.TempDir(), "j.dcm", input), 0, true, out offered));
         }
 
         [Fact]
