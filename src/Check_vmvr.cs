@@ -231,7 +231,7 @@ namespace CreateDicom
 					esc = new byte[] { 0x24, 0x28, 0x44 };
 					break;
 				case "ISO 2022 IR 149":
-					esc = new byte[] { 0x24, 0x49, 0x43 };
+					esc = new byte[] { 0x24, 0x29, 0x43 };
 					break;
 			}
 			return esc;

@@ -335,7 +335,7 @@ namespace CreateDicom
                     //key down event
                     for (int j = sL.Count - 1; j >= 0; j--)
                     {
-                        if ((sL[j].sqdepth == dcm[i].SqDepth) && (dcm[i].Group == 0xfffe) && (dcm[i].Element == 0xe000))
+                        if ((sL[j].sqdepth == dcm[i].SqDepth) && (dcm[i].Group == 0xfffe) && (dcm[i].Element == 0xe000 || dcm[i].Element == 0xe0dd))
                         {
                             dcm[sL[j].index].struct_count = sL[j].count;
                             sL.RemoveAt(j);

@@ -92,6 +92,11 @@ namespace CreateDicom.Tests
             Assert.EndsWith("(エラータグ数：5)", Ui.Get<ToolStripStatusLabel>(odd, "StatusLabel").Text);
             Assert.Contains("使用できない文字", Show(odd, g, Find(g, "0020000E"), null));
             Assert.Contains("有効範囲外です。", Show(odd, g, Find(g, "00200012"), null));
+
+            // The escape sequence of a declared Korean set (ESC $ ) C) is no error.
+            var korean = Open(Dcm.Cat(Dcm.Text(2, 0x0008, 0x0005, "CS", "\\ISO 2022 IR 149"), Dcm.El(2, 0x0010, 0x0010, "PN",
+                Dcm.Cat(Encoding.ASCII.GetBytes("Hong^Gildong="), new byte[] { 0x1b, 0x24, 0x29, 0x43, 0xfb, 0xf3, 0x20 }))), out g);
+            Assert.Equal("文法エラーはありません", Ui.Get<ToolStripStatusLabel>(korean, "StatusLabel").Text);
         }
 
         [Fact]

@@ -7,7 +7,10 @@ namespace CreateDicom.Tests
 {
     public class WriteTests
     {
-        /// <summary>Patient data, a defined-length sequence holding another inside a defined-length item, and an AT.</summary>
+        /// <summary>
+        /// Patient data, a defined-length sequence holding another inside a defined-length item,
+        /// undefined-length sequences, an AT, and a defined-length item last in its sequence.
+        /// </summary>
         static byte[] Body(int s)
         {
             return Dcm.Cat(Dcm.Sample(s),
@@ -15,7 +18,8 @@ namespace CreateDicom.Tests
                     Dcm.Text(s, 0x0008, 0x1150, "UI", "1.2.3"),
                     Dcm.Sq(s, 0x0040, 0x0275, true, Dcm.Item(s, true, Dcm.Text(s, 0x0008, 0x1155, "UI", "1.2.3.4"))))),
                 Dcm.Sq(s, 0x0008, 0x1140, false, Dcm.Item(s, false, Dcm.Text(s, 0x0008, 0x1150, "UI", "1.2.5"))),
-                Dcm.El(s, 0x0020, 0x9165, "AT", Dcm.US(s, 0x0018, 0x1060)));
+                Dcm.El(s, 0x0020, 0x9165, "AT", Dcm.US(s, 0x0018, 0x1060)),
+                Dcm.Sq(s, 0x0040, 0x0260, false, Dcm.Item(s, true, Dcm.Text(s, 0x0008, 0x0100, "SH", "CODE1"))));
         }
 
         /// <summary>Opens the file in CDForm, runs File > DICOMファイル化 with the given choices and returns what was written.</summary>
