@@ -113,8 +113,8 @@ namespace CreateDicom
                 }
 
                 // Only numeric VRs are reversed, per element width: 2 bytes for SS/US/OW and for
-                // each half (group, element) of AT, 4 for SL/UL/FL/OF, 8 for FD. This runs again on every call, so a second call with
-                // the same flag swaps the bytes back.
+                // each half (group, element) of AT, 4 for SL/UL/FL/OF, 8 for FD. This runs again
+                // on every call, so a second call with the same flag swaps the bytes back.
                 switch (td.dcm[index].Vr)
                 {
                     case "AE":
