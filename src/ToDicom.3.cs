@@ -857,12 +857,13 @@ namespace CreateDicom
         private int Set_defchar_flag(string d)
         {
             string[] val = splitspcharset(d);
+            val[0] = val[0].TrimEnd(' ');
 
             for (int i = 0; SpCharListNum[i] != 16; i++)
             {
-                if (val[0].TrimEnd(' ') == SpCharDefList[i])
+                if (val[0] == SpCharDefList[i])
                     return SpCharListNum[i];
-                else if (val[0].TrimEnd(' ') == SpCharMultiList[i])
+                else if (val[0] == SpCharMultiList[i])
                 {
                     return SpCharListNum[i];
                 }
