@@ -418,29 +418,29 @@ namespace CreateDicom
 
                 object[] oj = createObject出力パラメータ();
                 
-                oj[5] =  outfn;
+                oj[obj位置.Outファイル名位置] = outfn;
                 // Filter 3 is Excel new or overwrite. Every other index maps to add-sheet, which
                 // csv and txt output never read.
-                if (saveTextFileDialog.FilterIndex == 3) oj[10] = out書式_Excel単体保存.上書き新規;
-                else oj[10] = out書式_Excel単体保存.既存ファイルにシート追加;
+                if (saveTextFileDialog.FilterIndex == 3) oj[obj位置.書式_Excel単体保存位置] = out書式_Excel単体保存.上書き新規;
+                else oj[obj位置.書式_Excel単体保存位置] = out書式_Excel単体保存.既存ファイルにシート追加;
 
-                oj[11] = out書式_Excel一括保存.無;
-                oj[9] = out保存形式.単体保存;
-                oj[4] = Currentfilename;
-                oj[6] = (Outputparameters)null;
+                oj[obj位置.書式_Excel一括保存位置] = out書式_Excel一括保存.無;
+                oj[obj位置.Out保存形式位置] = out保存形式.単体保存;
+                oj[obj位置.Inファイル名位置] = Currentfilename;
+                oj[obj位置.Outputparameters位置] = null;
 
                 if (modeflag == (int)ModeFlag.normal)
                 {
-                    oj[0] = td;
-                    oj[8] = out種類.通常;
+                    oj[obj位置.データ位置] = td;
+                    oj[obj位置.Out種類位置] = out種類.通常;
                     this.dicomファイル出力(oj);
                 }
                 else if (modeflag == (int)ModeFlag.compare)
                 {
-                    oj[0] = cdd;
-                    oj[1] = this.Currentfilename;
-                    oj[2] = this.Comparefilename;
-                    oj[8] = out種類.比較２ファイル;
+                    oj[obj位置.データ位置] = cdd;
+                    oj[obj位置.ファイル1位置] = this.Currentfilename;
+                    oj[obj位置.ファイル2位置] = this.Comparefilename;
+                    oj[obj位置.Out種類位置] = out種類.比較２ファイル;
                     this.dicomファイル出力(oj);
                 }
             }
@@ -2130,7 +2130,7 @@ namespace CreateDicom
             // Entry point for text and Excel output; obj is an array from createObject出力パラメータ. The
             // extension picks both the separator and the writer, and any other extension writes
             // nothing.
-            outファイル名 outfn = (outファイル名)obj[5];
+            outファイル名 outfn = (outファイル名)obj[obj位置.Outファイル名位置];
             this.ext区切り設定(outfn.拡張子);
             switch (outfn.拡張子)
             {
@@ -2158,10 +2158,10 @@ namespace CreateDicom
             {
                 String SQspace_str = "";
 
-                out種類 outtype = (out種類)obj[8];
+                out種類 outtype = (out種類)obj[obj位置.Out種類位置];
 
-                outファイル名 outfn = (outファイル名)obj[5];
-                Outputparameters option = (Outputparameters)obj[6];
+                outファイル名 outfn = (outファイル名)obj[obj位置.Outファイル名位置];
+                Outputparameters option = (Outputparameters)obj[obj位置.Outputparameters位置];
 
                 using (System.IO.FileStream wfs = new FileStream(outfn.フォルダ名 + "\\" + outfn.ファイル名 + outfn.拡張子, FileMode.Create, FileAccess.Write))
                 {
@@ -2170,7 +2170,7 @@ namespace CreateDicom
                         switch (outtype)
                         {
                             case out種類.通常:
-                                ToDicom td = (ToDicom)obj[0];
+                                ToDicom td = (ToDicom)obj[obj位置.データ位置];
                                 for (int i = 0; i < td.dcm.Count; i++)
                                 {
                                     // The explanation column uses ExpJp only; the grid falls back
@@ -2184,9 +2184,9 @@ namespace CreateDicom
                                 }
                                 break;
                             case out種類.比較２ファイル:
-                                CompareDD cdd = (CompareDD)obj[0];
-                                sw.WriteLine("file1: " + (string)obj[1]);
-                                sw.WriteLine("file2: " + (string)obj[2]);
+                                CompareDD cdd = (CompareDD)obj[obj位置.データ位置];
+                                sw.WriteLine("file1: " + (string)obj[obj位置.ファイル1位置]);
+                                sw.WriteLine("file2: " + (string)obj[obj位置.ファイル2位置]);
                                 sw.WriteLine(System.Environment.NewLine + (cdd.CompHeader ? "ヘッダーに違いはありません" : "ヘッダー内容が違います") + System.Environment.NewLine);
                                 for (int i = 0; i < cdd.Count; ++i)
                                 {
@@ -2263,8 +2263,8 @@ namespace CreateDicom
         /// </summary>
         private Excel.Worksheet 一シート(object[] obj)
         {
-            out種類 outtype = (out種類)obj[8];
-            Outputparameters option = (Outputparameters)obj[6];
+            out種類 outtype = (out種類)obj[obj位置.Out種類位置];
+            Outputparameters option = (Outputparameters)obj[obj位置.Outputparameters位置];
 
             Excel.Row[] rows=null;
 
@@ -2277,7 +2277,7 @@ namespace CreateDicom
             switch (outtype)
             {
                 case out種類.通常:
-                    ToDicom td = (ToDicom)obj[0];
+                    ToDicom td = (ToDicom)obj[obj位置.データ位置];
                     タイトル行数 = 1;
                     rows = new Excel.Row[td.dcm.Count + タイトル行数];
                     elements = new string[num通常];
@@ -2311,13 +2311,13 @@ namespace CreateDicom
 
 
                 case out種類.比較２ファイル:
-                    CompareDD cdd = (CompareDD)obj[0];
+                    CompareDD cdd = (CompareDD)obj[obj位置.データ位置];
                     タイトル行数 = 6;
                     rows = new Excel.Row[cdd.Count + タイトル行数];
                     elements = new string[num比較];
 
-                    rows[0] = 一行(0, new[] { "file1: " + (string)obj[1] });
-                    rows[1] = 一行(1, new[] { "file2: " + (string)obj[2] });
+                    rows[0] = 一行(0, new[] { "file1: " + (string)obj[obj位置.ファイル1位置] });
+                    rows[1] = 一行(1, new[] { "file2: " + (string)obj[obj位置.ファイル2位置] });
                     rows[2] = 一行(2, new[] { "" });
                     rows[3] = 一行(3, new[] { (cdd.CompHeader ? "ヘッダーに違いはありません" : "ヘッダー内容が違います")});
                     rows[4] = 一行(4, new[] { "" });
@@ -2354,10 +2354,10 @@ namespace CreateDicom
         /// </summary>
         private void excel単体保存(object[] obj)
         {
-            outファイル名 outfn = (outファイル名)obj[5];
-            Outputparameters option = (Outputparameters)obj[6];
+            outファイル名 outfn = (outファイル名)obj[obj位置.Outファイル名位置];
+            Outputparameters option = (Outputparameters)obj[obj位置.Outputparameters位置];
 
-            out書式_Excel単体保存 outbook = (out書式_Excel単体保存)obj[10];
+            out書式_Excel単体保存 outbook = (out書式_Excel単体保存)obj[obj位置.書式_Excel単体保存位置];
             String fullname = outfn.フォルダ名 + "\\" + outfn.ファイル名 + outfn.拡張子;
             if (System.IO.File.Exists(fullname) == false) { 
                 outbook = out書式_Excel単体保存.上書き新規; 
@@ -2373,7 +2373,7 @@ namespace CreateDicom
                 // 無 defers to the batch setting in slot 11: one file per input writes a new
                 // workbook; otherwise a sheet is added.
                 case out書式_Excel単体保存.無:
-                    out書式_Excel一括保存 us = (out書式_Excel一括保存)obj[11];
+                    out書式_Excel一括保存 us = (out書式_Excel一括保存)obj[obj位置.書式_Excel一括保存位置];
                     if (us == out書式_Excel一括保存.個別ファイル型)
                     { saveExcel新規上書き(obj); }
                     else
@@ -2389,10 +2389,10 @@ namespace CreateDicom
         {
             // Opens the existing workbook and appends one sheet; the other sheets stay as they
             // are.
-            outファイル名 outfn = (outファイル名)obj[5];
+            outファイル名 outfn = (outファイル名)obj[obj位置.Outファイル名位置];
             // The sheet is named after the source DICOM file in slot 4, not after the output file.
-            string ファイル名 = System.IO.Path.GetFileNameWithoutExtension((string)obj[4]);
-            List<string> usedsheetnames = (List<string>)obj[3];
+            string ファイル名 = System.IO.Path.GetFileNameWithoutExtension((string)obj[obj位置.Inファイル名位置]);
+            List<string> usedsheetnames = (List<string>)obj[obj位置.変換ファイルリスト位置];
 
             string fullname = outfn.フォルダ名 + "\\" + outfn.ファイル名 + outfn.拡張子;
             using (SpreadsheetDocument document = SpreadsheetDocument.Open(fullname, isEditable: true))
@@ -2424,8 +2424,8 @@ namespace CreateDicom
         {
             // SpreadsheetDocument.Create replaces any existing file, so this path keeps no earlier
             // sheets.
-            outファイル名 outfn = (outファイル名)obj[5];
-            string ファイル名 = System.IO.Path.GetFileNameWithoutExtension((string)obj[4]);
+            outファイル名 outfn = (outファイル名)obj[obj位置.Outファイル名位置];
+            string ファイル名 = System.IO.Path.GetFileNameWithoutExtension((string)obj[obj位置.Inファイル名位置]);
 
             string fullname = outfn.フォルダ名 + "\\" + outfn.ファイル名 + outfn.拡張子;
                         
