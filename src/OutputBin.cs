@@ -95,7 +95,7 @@ namespace CreateDicom
             {
                 // Group 0002 is always encoded with setting 2, explicit little endian, whatever
                 // the target syntax. Its byte order is therefore never swapped.
-                int transsetting = td.dcm[index].Group == 2 ? 2 : transfer_dust;
+                int transsetting = td.dcm[index].Group == 2 ? (int)TransferType.ExLittle : transfer_dust;
                 bool endianflag;
                 if (td.dcm[index].Group == 2)
                 {
@@ -170,25 +170,25 @@ namespace CreateDicom
                 switch (td.dcm[index].Vr)
                 {
                     case "OB":
-                        td.dcm[index].TagLength = (int)(8 + (transsetting == 1 ? 0 : 4) + td.dcm[index].Length);
+                        td.dcm[index].TagLength = (int)(8 + (transsetting == (int)TransferType.ImLittle ? 0 : 4) + td.dcm[index].Length);
                         break;
                     case "OW":
-                        td.dcm[index].TagLength = (int)(8 + (transsetting == 1 ? 0 : 4) + td.dcm[index].Length);
+                        td.dcm[index].TagLength = (int)(8 + (transsetting == (int)TransferType.ImLittle ? 0 : 4) + td.dcm[index].Length);
                         break;
                     case "OF":
-                        td.dcm[index].TagLength = (int)(8 + (transsetting == 1 ? 0 : 4) + td.dcm[index].Length);
+                        td.dcm[index].TagLength = (int)(8 + (transsetting == (int)TransferType.ImLittle ? 0 : 4) + td.dcm[index].Length);
                         break;
                     case "SQ":
-                        td.dcm[index].TagLength = 8 + (transsetting == 1 ? 0 : 4);
+                        td.dcm[index].TagLength = 8 + (transsetting == (int)TransferType.ImLittle ? 0 : 4);
                         break;
                     case "UT":
-                        td.dcm[index].TagLength = (int)(8 + (transsetting == 1 ? 0 : 4) + td.dcm[index].Length);
+                        td.dcm[index].TagLength = (int)(8 + (transsetting == (int)TransferType.ImLittle ? 0 : 4) + td.dcm[index].Length);
                         break;
                     case "--":
                         td.dcm[index].TagLength = 8;
                         break;
                     case "UN":
-                        td.dcm[index].TagLength = (int)(8 + (transsetting == 1 ? 0 : 4) + td.dcm[index].Length);
+                        td.dcm[index].TagLength = (int)(8 + (transsetting == (int)TransferType.ImLittle ? 0 : 4) + td.dcm[index].Length);
                         break;
                     default:
                         td.dcm[index].TagLength = 8 + (int)td.dcm[index].Length;
@@ -314,14 +314,14 @@ namespace CreateDicom
         {
             // Same rule as in SerchDicomData: group 0002 is always explicit little endian. Any
             // other transfer value returns null, and the caller skips that record.
-            int transsetting = td.dcm[index].Group == 2 ? 2 : transfer_dust;
+            int transsetting = td.dcm[index].Group == 2 ? (int)TransferType.ExLittle : transfer_dust;
             switch (transsetting)
             {
-                case 1:
+                case (int)TransferType.ImLittle:
                     return WriteImLittle(index);
-                case 2:
+                case (int)TransferType.ExLittle:
                     return WriteExLittle(index);
-                case 3:
+                case (int)TransferType.ExBig:
                     return WriteExBig(index);
             }
             return null;
@@ -679,15 +679,15 @@ namespace CreateDicom
             endianflag = true;
             switch (transfer_source)
             {
-                case 1:
-                case 2://リトルエンディアンからの場合
-                    if (transfer_dust == 3)
+                case (int)TransferType.ImLittle:
+                case (int)TransferType.ExLittle://リトルエンディアンからの場合
+                    if (transfer_dust == (int)TransferType.ExBig)
                     {//明示的BEに行く場合
                         endianflag = false;
                     }
                     break;
-                case 3://明示的BEからの場合
-                    if (transfer_dust != 3)
+                case (int)TransferType.ExBig://明示的BEからの場合
+                    if (transfer_dust != (int)TransferType.ExBig)
                     {//明示的BEに行かない場合
                         endianflag = false;
                     }

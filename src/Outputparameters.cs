@@ -70,7 +70,7 @@ namespace CreateDicom
                 {
                     // Group in the high 16 bits and element in the low 16 bits, so numeric order
                     // equals tag order.
-                    return (UInt32)(((UInt32)group << 16) + element);
+                    return ((UInt32)group << 16) + element;
                 }
                 set
                 {
@@ -122,7 +122,7 @@ namespace CreateDicom
                     // element, so leaving the meta group switches back to the dataset setting.
                     if (td.dcm[index].Group == 0x0002)
                     {
-                        td.VrFlag = 2;
+                        td.VrFlag = (int)VrFlag.Explicit;
                     }
                     else
                     {
@@ -133,7 +133,7 @@ namespace CreateDicom
                 {
                     if (td0.dcm[index0].Group == 0x0002)
                     {
-                        td0.VrFlag = 2;
+                        td0.VrFlag = (int)VrFlag.Explicit;
                     }
                     else
                     {

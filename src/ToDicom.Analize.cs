@@ -30,7 +30,7 @@ namespace CreateDicom
         /// </summary>
         public void Analize(int type)
         {
-            if (type == 1)
+            if (type == (int)AnalizeType.ReadHeader)
             {
                 ReadOfflineHeader();
 
@@ -42,7 +42,7 @@ namespace CreateDicom
             }
             else
             {
-                if (defvr_flag == 256)
+                if (defvr_flag == (int)TransferType.Auto)
                 {
                     vr_flag = AutoCheck();
                 }
@@ -58,15 +58,15 @@ namespace CreateDicom
             {
                 case 0:
                     break;
-                case 1:
+                case (int)TransferType.ImLittle:
                     ReadImLittle();
 
                     break;
-                case 2:
+                case (int)TransferType.ExLittle:
                     ReadExLittle();
 
                     break;
-                case 3:
+                case (int)TransferType.ExBig:
                     ReadExBig();
                     break;
             }
@@ -101,7 +101,7 @@ namespace CreateDicom
             temp.SqDepth = Sqlength.Count;
             if (temp.Vr == "SQ")
             {
-                Sqlength.Add((long)temp.Length);
+                Sqlength.Add(temp.Length);
                 sqflag = true;
             }
         }
@@ -120,7 +120,7 @@ namespace CreateDicom
             {
                 if (Sqlength[i] != 0xffffffff)
                 {
-                    Sqlength[i] -= (long)temp.TagLength;
+                    Sqlength[i] -= temp.TagLength;
                 }
                 i++;
             }
@@ -795,7 +795,7 @@ namespace CreateDicom
 
             if (temp.Group == 2) //group2は必ずエクスプリシットリトル
             {
-                vr_flag = 2;
+                vr_flag = (int)TransferType.ExLittle;
 
                 if (temp.Element == 16)
                 {
@@ -859,7 +859,7 @@ namespace CreateDicom
             string[] val = splitspcharset(d);
             val[0] = val[0].TrimEnd(' ');
 
-            for (int i = 0; SpCharListNum[i] != 16; i++)
+            for (int i = 0; SpCharListNum[i] != (int)DefChar.CharJis; i++)
             {
                 if (val[0] == SpCharDefList[i])
                     return SpCharListNum[i];
@@ -868,7 +868,7 @@ namespace CreateDicom
                     return SpCharListNum[i];
                 }
             }
-            return 1;
+            return (int)DefChar.CharAscii;
         }
 
         /// <summary>
@@ -1175,9 +1175,9 @@ namespace CreateDicom
             {
                 if (AutoCheckVR(raw[4], raw[5]))
                 {
-                    return 2;
+                    return (int)TransferType.ExLittle;
                 }
-                return 1;
+                return (int)TransferType.ImLittle;
             }
 
             temp.Group = raw[1];
@@ -1190,7 +1190,7 @@ namespace CreateDicom
             {
                 if (AutoCheckVR(raw[4], raw[5]))
                 {
-                    return 3;
+                    return (int)TransferType.ExBig;
                 }
             }
             return 0;
@@ -1222,9 +1222,9 @@ namespace CreateDicom
             preamble = null;
             prefix = null;
             //initial value
-            vr_flag = 2;
+            vr_flag = (int)TransferType.ExLittle;
             vr08_flag = 1;
-            defchar_flag = 1;
+            defchar_flag = (int)DefChar.CharAscii;
             spchar_flag = 0;
             pointer = 0;
             pixel_flag = 0;

@@ -28,7 +28,7 @@ namespace CreateDicom
             // call before any reader looks at it.
             if (dcm[index].Group == 2)
             {
-                vr_flag = 2;
+                vr_flag = (int)TransferType.ExLittle;
             }
             else
             {
@@ -191,7 +191,7 @@ namespace CreateDicom
 
                 // Reversing the bytes in place turns big endian into the little-endian order used
                 // to build the value.
-                if (vr_flag == 3)//big endian
+                if (vr_flag == (int)TransferType.ExBig)//big endian
                 {
                     byte buf = temp[0];
 
@@ -235,7 +235,7 @@ namespace CreateDicom
                     temp[j] = dcm[index].Data[i + j];
                 }
 
-                if (vr_flag == 3)//big endian
+                if (vr_flag == (int)TransferType.ExBig)//big endian
                 {
                     buf = temp[0];
                     temp[0] = temp[7];
@@ -286,7 +286,7 @@ namespace CreateDicom
                 temp[2] = dcm[index].Data[i + 2];
                 temp[3] = dcm[index].Data[i + 3];
 
-                if (vr_flag == 3)//big endian
+                if (vr_flag == (int)TransferType.ExBig)//big endian
                 {
                     byte buf = temp[0];
                     temp[0] = temp[3];
@@ -327,7 +327,7 @@ namespace CreateDicom
                 temp[2] = dcm[index].Data[i + 2];
                 temp[3] = dcm[index].Data[i + 3];
 
-                if (vr_flag == 3)//big endian
+                if (vr_flag == (int)TransferType.ExBig)//big endian
                 {
                     byte buf = temp[0];
                     temp[0] = temp[3];
@@ -369,7 +369,7 @@ namespace CreateDicom
                 temp[2] = dcm[index].Data[i + 2];
                 temp[3] = dcm[index].Data[i + 3];
 
-                if (vr_flag == 3)//big endian
+                if (vr_flag == (int)TransferType.ExBig)//big endian
                 {
                     byte buf = temp[0];
                     temp[0] = temp[1];
@@ -407,7 +407,7 @@ namespace CreateDicom
                 temp[0] = dcm[index].Data[i + 0];
                 temp[1] = dcm[index].Data[i + 1];
 
-                if (vr_flag == 3)//big endian
+                if (vr_flag == (int)TransferType.ExBig)//big endian
                 {
                     byte buf = temp[0];
                     temp[0] = temp[1];
@@ -438,7 +438,7 @@ namespace CreateDicom
                 temp[0] = dcm[index].Data[i + 0];
                 temp[1] = dcm[index].Data[i + 1];
 
-                if (vr_flag == 3)//big endian
+                if (vr_flag == (int)TransferType.ExBig)//big endian
                 {
                     byte buf = temp[0];
                     temp[0] = temp[1];
@@ -468,7 +468,7 @@ namespace CreateDicom
                 temp[i] = (char)dcm[index].Data[i];
             }
 
-            return new string(temp, 0, (int)dcm[index].Data.Length);
+            return new string(temp, 0, dcm[index].Data.Length);
         }
 
         /// <summary>
@@ -497,19 +497,19 @@ namespace CreateDicom
                     {
                         if (dcm[index].Data[i + 1] == 0x28 && dcm[index].Data[i + 2] == 0x42)
                         {
-                            spflag = 1;
+                            spflag = (int)DefChar.CharAscii;
                         }
                         else if (dcm[index].Data[i + 1] == 0x24 && dcm[index].Data[i + 2] == 0x42)
                         {
-                            spflag = 16;
+                            spflag = (int)DefChar.CharJis;
                         }
                         else if (dcm[index].Data[i + 1] == 0x29 && dcm[index].Data[i + 2] == 0x49)
                         {
-                            spflag = 2;
+                            spflag = (int)DefChar.CharKana;
                         }
                         else if (dcm[index].Data[i + 1] == 0x2d && dcm[index].Data[i + 2] == 0x41)//ISO 8859-1
                         {
-                            spflag = 4;
+                            spflag = (int)DefChar.CharRatin1;
                         }
                         i += 3;
                     }
@@ -530,25 +530,25 @@ namespace CreateDicom
 
                 switch (spflag)
                 {
-                    case 1://JIS X 0201-1976 Code for Information Interchange
+                    case (int)DefChar.CharAscii://JIS X 0201-1976 Code for Information Interchange
                         enc = Encoding.GetEncoding(20127);
 
                         break;
-                    case 2://JIS X 0201-1976 Code for Information Interchange including hankaku kana(有効にして置くと１バイト類は自動で振り分けてくれそう)
+                    case (int)DefChar.CharKana://JIS X 0201-1976 Code for Information Interchange including hankaku kana(有効にして置くと１バイト類は自動で振り分けてくれそう)
                         enc = Encoding.GetEncoding(50222);
 
                         break;
-                    case 4://ISO 8859-1とする。
+                    case (int)DefChar.CharRatin1://ISO 8859-1とする。
                         enc = Encoding.GetEncoding("iso-8859-1");
 
                         break;
 
-                    case 8://Unicode UTF-8
+                    case (int)DefChar.CharUnicode://Unicode UTF-8
                         enc = Encoding.UTF8;
 
                         break;
 
-                    case 16://JIS X 0208-1990　漢字
+                    case (int)DefChar.CharJis://JIS X 0208-1990　漢字
                         // Encoding 50220 (ISO-2022-JP) needs the ESC $ B in front of the run, so
                         // the slice is widened back over it. This relies on the run having started
                         // right after that sequence.

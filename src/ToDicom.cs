@@ -85,10 +85,10 @@ namespace CreateDicom
             preamble = null;
             prefix = null;
             //initial value
-            vr_flag = 2;
-            defvr_flag = 256;
+            vr_flag = (int)TransferType.ExLittle;
+            defvr_flag = (int)TransferType.Auto;
             vr08_flag = 1;
-            defchar_flag = 1;
+            defchar_flag = (int)DefChar.CharAscii;
             spchar_flag = 0;
             pointer = 0;
             pixel_flag = 0;
@@ -732,7 +732,7 @@ namespace CreateDicom
 
             for (i = 0; i < tempArray.Length; i++)
             {
-                temp.uc = (uint)0x0;
+                temp.uc = 0;
                 // Parsing uses the current culture, so the decimal separator follows the system
                 // settings.
                 float.TryParse(tempArray[i].Trim(), out temp.fl);
