@@ -2233,14 +2233,12 @@ namespace CreateDicom
 
         private string[] Dicomタイトル通常()
         {
-            string[] s = {"タグ", "長さ", "VR", "VM", "説明", "データ" };
-            return s;
+            return new[] { "タグ", "長さ", "VR", "VM", "説明", "データ" };
         }
 
         private string[] Dicomタイトル比較()
         {
-            string[] s = { "結果", "タグ", "長さ", "VR", "VM", "説明", "データ" };
-            return s;
+            return new[] { "結果", "タグ", "長さ", "VR", "VM", "説明", "データ" };
         }
 
         private Excel.Row 一行(int y, string[] s)

@@ -848,8 +848,7 @@ namespace CreateDicom
 		private string[] tmRangeSplit(string s)
 		{
 			// A plain split: any hyphen in a TM value is read as a range separator.
-			string[] s2 = s.Split(new char[] { '-' });
-			return s2;
+			return s.Split(new char[] { '-' });
 		}
 
 		//Time in 0008,0012 or 0008,0013

@@ -36,7 +36,7 @@ namespace CreateDicom
         /// <summary>
         /// 変換後の転送構文
         /// </summary>
-        private int transfer_dust = 0;
+        private int transfer_dest = 0;
         /// <summary>
         /// バイナリファイルのエンディアンがに対応するかどうか
         /// </summary>
@@ -95,7 +95,7 @@ namespace CreateDicom
             {
                 // Group 0002 is always encoded with setting 2, explicit little endian, whatever
                 // the target syntax. Its byte order is therefore never swapped.
-                int transsetting = td.dcm[index].Group == 2 ? (int)TransferType.ExLittle : transfer_dust;
+                int transsetting = td.dcm[index].Group == 2 ? (int)TransferType.ExLittle : transfer_dest;
                 bool endianflag;
                 if (td.dcm[index].Group == 2)
                 {
@@ -227,11 +227,11 @@ namespace CreateDicom
             if (transfer_flag != 0)
             {
                 int l = 0;
-                // If transfer_dust is not in TransListNum, l ends equal to the array length, and
+                // If transfer_dest is not in TransListNum, l ends equal to the array length, and
                 // the TransList access that follows throws.
                 for (; l < td.TransListNum.Length; l++)
                 {
-                    if (td.TransListNum[l] == transfer_dust)
+                    if (td.TransListNum[l] == transfer_dest)
                     {
                         break;
                     }
@@ -314,7 +314,7 @@ namespace CreateDicom
         {
             // Same rule as in SerchDicomData: group 0002 is always explicit little endian. Any
             // other transfer value returns null, and the caller skips that record.
-            int transsetting = td.dcm[index].Group == 2 ? (int)TransferType.ExLittle : transfer_dust;
+            int transsetting = td.dcm[index].Group == 2 ? (int)TransferType.ExLittle : transfer_dest;
             switch (transsetting)
             {
                 case (int)TransferType.ImLittle:
@@ -674,20 +674,20 @@ namespace CreateDicom
             // 3 explicit BE. A value of 0 keeps the source syntax. endianflag becomes false when
             // the byte order changes between source and target.
             transfer_source = td.transferFlag;
-            transfer_dust = value != 0 ? value : transfer_source;
+            transfer_dest = value != 0 ? value : transfer_source;
             transfer_flag = value;
             endianflag = true;
             switch (transfer_source)
             {
                 case (int)TransferType.ImLittle:
                 case (int)TransferType.ExLittle://リトルエンディアンからの場合
-                    if (transfer_dust == (int)TransferType.ExBig)
+                    if (transfer_dest == (int)TransferType.ExBig)
                     {//明示的BEに行く場合
                         endianflag = false;
                     }
                     break;
                 case (int)TransferType.ExBig://明示的BEからの場合
-                    if (transfer_dust != (int)TransferType.ExBig)
+                    if (transfer_dest != (int)TransferType.ExBig)
                     {//明示的BEに行かない場合
                         endianflag = false;
                     }

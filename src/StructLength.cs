@@ -9,9 +9,6 @@ namespace CreateDicom
         /// </summary>
         public UInt16 group;
         public UInt16 element;
-        /// <summary>
-        /// sqdepth holds the sequence nesting level as an Int32.
-        /// </summary>
         public Int32 sqdepth;
         public Int32 index;
         public Int32 count;

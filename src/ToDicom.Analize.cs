@@ -895,8 +895,7 @@ namespace CreateDicom
 
         private string[] splitspcharset(string charset)
         {
-            string[] val = charset.Split('\\');
-            return val;
+            return charset.Split('\\');
         }
 
 

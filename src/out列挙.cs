@@ -18,9 +18,6 @@ namespace CreateDicom
 
     public enum out書式_Excel単体保存
     {
-        /// <summary>
-        /// 無 is 0, which is also the default value of an uninitialized field of this type.
-        /// </summary>
         無 = 0,
         既存ファイルにシート追加 = 1,
         上書き新規 = 2    

@@ -42,9 +42,6 @@ namespace CreateDicom
     //制御文字
     enum SpChar
     {
-        /// <summary>
-        /// The underlying value is 0x1b.
-        /// </summary>
         esc = 0x1b    // ESC [
     }
 
@@ -98,10 +95,6 @@ namespace CreateDicom
         NotEsc=0x00000026,
 
         Unknown = 0x0000ffff,
-        /// <summary>
-        /// Values from 0x00010000 up sit apart from the main range, and the three named here carry
-        /// OK or "or" in their names.
-        /// </summary>
         Fix8or10 = 0x00010000,
         DA_Format_QY_OK = 0x00010001,
         DT_Format_QY_OK = 0x00010002,
