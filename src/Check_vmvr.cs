@@ -54,7 +54,7 @@ namespace CreateDicom
 					//要素の長さチェック
 					if (dd[i].Length % 2 == 1)
 					{
-						SetErrorString(dd[i] , 0x01) ;
+						SetErrorString(dd[i] , ErrorN.none_even) ;
 					}
 					//各VRに応じてのチェック
 					switch (dd[i].Vr)
@@ -257,22 +257,22 @@ namespace CreateDicom
 					switch (tb)
 					{
 						case cLF:
-							SetErrorString(dd[index], 0x03);
+							SetErrorString(dd[index], ErrorN.ContLF);
 							break;
 						case cFF:
-							SetErrorString(dd[index], 0x04);
+							SetErrorString(dd[index], ErrorN.ContFF);
 							break;
 						case cCR:
-							SetErrorString(dd[index], 0x05);
+							SetErrorString(dd[index], ErrorN.ContCR);
 							break ;
 						case cESC:
-							SetErrorString(dd[index], 0x06);
+							SetErrorString(dd[index], ErrorN.ContESC);
 							break;
 						case cDEL:
-							SetErrorString(dd[index], 0x07);
+							SetErrorString(dd[index], ErrorN.ContDEL);
 							break;
 						default:
-							SetErrorString(dd[index], 0x09);
+							SetErrorString(dd[index], ErrorN.control);
 							break;
 					}
 				}
@@ -290,7 +290,7 @@ namespace CreateDicom
 				{
 					// The all-spaces error is reported once, even if several values consist only
 					// of spaces.
-					SetErrorString(dd[index], 0x02);
+					SetErrorString(dd[index], ErrorN.allspace);
 					break;
 				}
 			}
@@ -298,11 +298,11 @@ namespace CreateDicom
 			//ＡＥは１６文字以内
 			for (i = 0; i < tbb.Count; i++)
 			{
-				if (tbb[i].Length > 16) SetErrorString(dd[index], 0x0A);
+				if (tbb[i].Length > 16) SetErrorString(dd[index], ErrorN.Max16);
 			}
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 
 		/// <summary>
@@ -316,7 +316,7 @@ namespace CreateDicom
 			//バイト数
 			for (int i = 0; i < tbb.Count; i++)
 			{
-				if (tbb[i].Length != 4) SetErrorString(dd[index], 0x0C) ;
+				if (tbb[i].Length != 4) SetErrorString(dd[index], ErrorN.Fix4) ;
 			}
 
 			//フォーマット
@@ -330,11 +330,11 @@ namespace CreateDicom
 					s += (char)tbb[i][j];
 				}
 				Regex re = new Regex(@"[0-9]{3}[DWMY]");
-				if (re.IsMatch(s) == false) SetErrorString(dd[index], 0x18) ;
+				if (re.IsMatch(s) == false) SetErrorString(dd[index], ErrorN.AS_Format) ;
 			}
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 
 		}
 
@@ -349,11 +349,11 @@ namespace CreateDicom
 			//バイト数
 			for (int i = 0; i < tbb.Count; i++)
 			{
-				if (tbb[i].Length != 4) SetErrorString(dd[index], 0x0C);
+				if (tbb[i].Length != 4) SetErrorString(dd[index], ErrorN.Fix4);
 			}
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 
 		}
 
@@ -368,7 +368,7 @@ namespace CreateDicom
 			//最大１６文字
 			for (int i = 0; i < tbb.Count; i++)
 			{
-				if (tbb[i].Length > 16) SetErrorString(dd[index], 0x0A);
+				if (tbb[i].Length > 16) SetErrorString(dd[index], ErrorN.Max16);
 			}
 
 			//使用できる文字かどうか
@@ -382,11 +382,11 @@ namespace CreateDicom
 				// The quantifier equals the value's length, so a match requires every character to
 				// be a capital letter, a digit, a space or an underscore.
 				Regex re = new Regex(@"[ A-Z0-9_]{" + tbb[i].Length + "}");
-				if (re.IsMatch(s) == false) SetErrorString(dd[index], 0x19);
+				if (re.IsMatch(s) == false) SetErrorString(dd[index], ErrorN.CS_Format);
 			}
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 
 		private void CheckDA(int index)
@@ -409,7 +409,7 @@ namespace CreateDicom
 				{
 					string s2 = s.Substring(0, 4) + "/" + s.Substring(4, 2) + "/" + s.Substring(6, 2);
 					DateTime dt;
-					if (DateTime.TryParse(s2, out dt) == false ) SetErrorString(dd[index], 0x1A);
+					if (DateTime.TryParse(s2, out dt) == false ) SetErrorString(dd[index], ErrorN.DA_Format_Date);
 				}
 				else if (s.Length == 9)
 				{//範囲指定
@@ -418,13 +418,13 @@ namespace CreateDicom
 						string s2 = (s[0] == '-') ? s.Substring(1, 8) : s.Substring(0, 8);
 						string s3 = s2.Substring(0, 4) + "/" + s2.Substring(4, 2) + "/" + s2.Substring(6, 2);
 						DateTime dt;
-						if (DateTime.TryParse(s3, out dt) == false) SetErrorString(dd[index], 0x1B);
+						if (DateTime.TryParse(s3, out dt) == false) SetErrorString(dd[index], ErrorN.DA_Format_QY);
 						// An open range can be valid, so it also gets the query-only warning.
-						SetErrorString(dd[index], 0x10001);
+						SetErrorString(dd[index], ErrorN.DA_Format_QY_OK);
 					}
 					else
 					{
-						SetErrorString(dd[index], 0x1B);
+						SetErrorString(dd[index], ErrorN.DA_Format_QY);
 					}
 				}
 				else if (s.Length == 10)
@@ -432,7 +432,7 @@ namespace CreateDicom
 					Regex re = new Regex(@"[0-9]{4}\.[0-9]{2}\.[0-9]{2}");
 					// The dotted form gets only a warning, and only when it matches the pattern. A
 					// 10-character value that does not match gets no message.
-					if (re.IsMatch(s)) SetErrorString(dd[index], 0x10000);
+					if (re.IsMatch(s)) SetErrorString(dd[index], ErrorN.Fix8or10);
 				}
 				else if (s.Length == 17)
 				{
@@ -444,26 +444,26 @@ namespace CreateDicom
 						string s5 = s4.Substring(0, 4) + "/" + s4.Substring(4, 2) + "/" + s4.Substring(6, 2);
 
 						DateTime dt1, dt2;
-						if (DateTime.TryParse(s3, out dt1) == false) SetErrorString(dd[index], 0x1B);
-						if (DateTime.TryParse(s5, out dt2) == false) SetErrorString(dd[index], 0x1B);
+						if (DateTime.TryParse(s3, out dt1) == false) SetErrorString(dd[index], ErrorN.DA_Format_QY);
+						if (DateTime.TryParse(s5, out dt2) == false) SetErrorString(dd[index], ErrorN.DA_Format_QY);
 						// A range whose start is later than its end is rejected.
-						if (dt1 > dt2) SetErrorString(dd[index], 0x1B);
-						SetErrorString(dd[index], 0x10001);
+						if (dt1 > dt2) SetErrorString(dd[index], ErrorN.DA_Format_QY);
+						SetErrorString(dd[index], ErrorN.DA_Format_QY_OK);
 					}
 					else
 					{
-						SetErrorString(dd[index], 0x1B);
+						SetErrorString(dd[index], ErrorN.DA_Format_QY);
 					}
 				}
 				else
 				{
-					SetErrorString(dd[index], 0x1A);
+					SetErrorString(dd[index], ErrorN.DA_Format_Date);
 
 				}
 			}
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 
 		private void CheckDS(int index)
@@ -473,7 +473,7 @@ namespace CreateDicom
 			//バイト数
 			for (int i = 0; i < tbb.Count; i++)
 			{
-				if (tbb[i].Length > 16) SetErrorString(dd[index], 0x0A);
+				if (tbb[i].Length > 16) SetErrorString(dd[index], ErrorN.Max16);
 			}
 
 			//使用できる文字配列で構成されているかどうか
@@ -489,12 +489,12 @@ namespace CreateDicom
 				if (re.IsMatch(s) == false)
 				{
 					re = new Regex(@"^[\+\-]?[0-9]*\.?[0-9]*[eE][\+\-]?[0-9]+$");	//2008/09/25規格追加「浮動小数点形式の追加」
-					if (re.IsMatch(s) == false) SetErrorString(dd[index], 0x1D);
+					if (re.IsMatch(s) == false) SetErrorString(dd[index], ErrorN.DS_Format);
 				}
 			}
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 
 		private void CheckDT(int index)
@@ -517,52 +517,52 @@ namespace CreateDicom
 				decimal caTime;
 				//前項目のチェック
 				bool result = CheckDT_sub(sTMrange[0], out caTime, true);
-				if (result == false) SetErrorString(dd[index], 0x1E);
+				if (result == false) SetErrorString(dd[index], ErrorN.DT_Format);
 				if (sTMrange.Length > 1)
 				{//範囲指定
-					SetErrorString(dd[index], 0x10002);
+					SetErrorString(dd[index], ErrorN.DT_Format_QY_OK);
 					//後項目のチェック
 					decimal caTime2;
 					result = CheckDT_sub(sTMrange[1], out caTime2, false);
-					if (result == false) SetErrorString(dd[index], 0x1E);
+					if (result == false) SetErrorString(dd[index], ErrorN.DT_Format);
 					// The numeric widening makes mixed precisions comparable. For example,
 					// "2008-200801" compares 20080101000000.000000 with 20080131235960.999999.
-					if (caTime > caTime2) SetErrorString(dd[index], 0x1E);
+					if (caTime > caTime2) SetErrorString(dd[index], ErrorN.DT_Format);
 				}
 			}
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 
 		private void CheckSS(int index)
 		{
 			//バイト数チェック
-			if ((dd[index].Length % 2) != 0) SetErrorString(dd[index], 0x0B);
+			if ((dd[index].Length % 2) != 0) SetErrorString(dd[index], ErrorN.Fix2);
 			List<byte[]> tbb = splitBB_bin(dd[index].Data, 2);
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 
 		private void CheckFL(int index)
 		{
 			//バイト数チェック
-			if ((dd[index].Length % 4) != 0) SetErrorString(dd[index], 0x0C);
+			if ((dd[index].Length % 4) != 0) SetErrorString(dd[index], ErrorN.Fix4);
 			List<byte[]> tbb = splitBB_bin(dd[index].Data, 4);
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 
 		private void CheckFD(int index)
 		{
 			//バイト数チェック
-			if ((dd[index].Length % 8) != 0) SetErrorString(dd[index], 0x0D);
+			if ((dd[index].Length % 8) != 0) SetErrorString(dd[index], ErrorN.Fix8);
 			List<byte[]> tbb = splitBB_bin(dd[index].Data, 8);
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 
 		private void CheckIS(int index)
@@ -573,7 +573,7 @@ namespace CreateDicom
 			for (int i = 0; i < tbb.Count; i++)
 			{
 				// The length limit is 12 bytes for each IS value.
-				if (tbb[i].Length > 12) SetErrorString(dd[index], 0x10);
+				if (tbb[i].Length > 12) SetErrorString(dd[index], ErrorN.Max12);
 			}
 
 			//使用できる文字配列で構成されているかどうか->有効数字範囲
@@ -588,18 +588,18 @@ namespace CreateDicom
 				Regex re = new Regex(@"^[\+\-]?[0-9]+$");
 				if (re.IsMatch(s) == false)
 				{
-					SetErrorString(dd[index], 0x1F);
+					SetErrorString(dd[index], ErrorN.IS_Format);
 				}
 				else
 				{
 					long ll;
 					// The value must fit in a signed 32-bit integer: -2147483648 to 2147483647.
-					if (!long.TryParse(s, out ll) || ll > Math.Pow(2, 31) - 1 || ll < Math.Pow (2 ,31)*(-1)) SetErrorString(dd[index], 0x21);
+					if (!long.TryParse(s, out ll) || ll > Math.Pow(2, 31) - 1 || ll < Math.Pow (2 ,31)*(-1)) SetErrorString(dd[index], ErrorN.IS_Format_Range);
 				}
 			}
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 
 		}
 
@@ -621,20 +621,20 @@ namespace CreateDicom
 				decimal caTime;
 				//前項目のチェック
 				bool result = CheckTM_sub(sTMrange[0], out caTime, true);
-				if (result == false) SetErrorString(dd[index], 0x22);
+				if (result == false) SetErrorString(dd[index], ErrorN.TM_Format);
 				if (sTMrange.Length > 1)
 				{//範囲指定
-					SetErrorString(dd[index], 0x10002);
+					SetErrorString(dd[index], ErrorN.DT_Format_QY_OK);
 					//後項目のチェック
 					decimal caTime2;
 					result = CheckTM_sub(sTMrange[1], out caTime2, false);
-					if (result == false) SetErrorString(dd[index], 0x22);
-					if (caTime > caTime2) SetErrorString(dd[index], 0x22);
+					if (result == false) SetErrorString(dd[index], ErrorN.TM_Format);
+					if (caTime > caTime2) SetErrorString(dd[index], ErrorN.TM_Format);
 				}
 			}
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 
 		private void CheckUI(int index)
@@ -646,8 +646,8 @@ namespace CreateDicom
 			//バイト数フォーマット
 			for (int i = 0; i < tbb.Count; i++)
 			{
-				if (tbb[i].Length > 64) SetErrorString(dd[index], 0x11);
-				if(tbb[i].Length > 1 && tbb[i][tbb[i].Length-2]==0) SetErrorString(dd[index], 0x23);
+				if (tbb[i].Length > 64) SetErrorString(dd[index], ErrorN.Max64);
+				if(tbb[i].Length > 1 && tbb[i][tbb[i].Length-2]==0) SetErrorString(dd[index], ErrorN.UI_Format_0);
 			}
 
 			//使用できる文字配列で構成されているかどうか
@@ -661,98 +661,98 @@ namespace CreateDicom
 					s += (char)tbb[i][j];
 				}
 				Regex re = new Regex(@"^[0-9]?[\.0-9]*$");
-				if (re.IsMatch(s) == false) SetErrorString(dd[index], 0x24);
+				if (re.IsMatch(s) == false) SetErrorString(dd[index], ErrorN.UI_Format);
 				string[] s2 = s.Split(new char[] { '.' });
 				for (int j = 0; j < s2.Length; j++)
 				{
 					// Each dotted component must be non-empty and must have no leading zero.
 					// "1.2.0" passes, but "1..2" and "1.02" fail.
-					if (s2[j].Length == 0) SetErrorString(dd[index], 0x24);
-					else if ((s2[j].Length > 1) && (s2[j][0] == '0')) SetErrorString(dd[index], 0x24);
+					if (s2[j].Length == 0) SetErrorString(dd[index], ErrorN.UI_Format);
+					else if ((s2[j].Length > 1) && (s2[j][0] == '0')) SetErrorString(dd[index], ErrorN.UI_Format);
 				}
 			}
 
 			//VM
-			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, tbb.Count) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 
 		private void CheckLO(int index)
 		{
 			//文字コードセットチェック
-			if (check_control(dd[index].Data, new byte[] { cESC }) == false) SetErrorString(dd[index], 0x25);
-			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], 0x26);
+			if (check_control(dd[index].Data, new byte[] { cESC }) == false) SetErrorString(dd[index], ErrorN.LO_noUse);
+			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], ErrorN.NotEsc);
 
 			//文字列長チェック（VM超えで分解してチェック）
 			string[] ss = td.ConvData(index, null).Split(new char[] { '\\' });
 			for (int i = 0; i < ss.Length; i++){
 				// StringInfo counts text elements, so a surrogate pair counts as one character.
 				System.Globalization.StringInfo si = new System.Globalization.StringInfo(ss[i]);//こうすると配列調査を使ってくれるから正しく文字列配列の長さが得られる
-				if (si.LengthInTextElements > 64) SetErrorString(dd[index], 0x11);
+				if (si.LengthInTextElements > 64) SetErrorString(dd[index], ErrorN.Max64);
 			}
 			//vmチェック
-			if (VM_Check(dd[index].Vm, ss.Length) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, ss.Length) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 
 		private void CheckLT(int index)
 		{
 			//文字コードセットチェック
-			if (check_control(dd[index].Data, new byte[] { cESC, cCR, cLF, cFF }) == false) SetErrorString(dd[index], 0x25);
-			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], 0x26);
+			if (check_control(dd[index].Data, new byte[] { cESC, cCR, cLF, cFF }) == false) SetErrorString(dd[index], ErrorN.LO_noUse);
+			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], ErrorN.NotEsc);
 
 			//文字列長チェック
 			string ss = td.ConvData(index, null);
 			System.Globalization.StringInfo si = new System.Globalization.StringInfo(ss);//こうすると配列調査を使ってくれるから正しく文字列配列の長さが得られる
-			if (si.LengthInTextElements > 10240) SetErrorString(dd[index], 0x13);
+			if (si.LengthInTextElements > 10240) SetErrorString(dd[index], ErrorN.Max10240);
 
 		}
 
 		private void CheckSH(int index)
 		{
 			//文字コードセットチェック
-			if (check_control(dd[index].Data, new byte[] { cESC}) == false) SetErrorString(dd[index], 0x25);
-			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], 0x26);
+			if (check_control(dd[index].Data, new byte[] { cESC}) == false) SetErrorString(dd[index], ErrorN.LO_noUse);
+			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], ErrorN.NotEsc);
 
 			//文字列長チェック（VM超えで分解してチェック）
 			string[] ss = td.ConvData(index, null).Split(new char[] { '\\' });
 			for (int i = 0; i < ss.Length; i++)
 			{
 				System.Globalization.StringInfo si = new System.Globalization.StringInfo(ss[i]);//こうすると配列調査を使ってくれるから正しく文字列配列の長さが得られる
-				if (si.LengthInTextElements > 16) SetErrorString(dd[index], 0x0A);
+				if (si.LengthInTextElements > 16) SetErrorString(dd[index], ErrorN.Max16);
 			}
 
 			//vmチェック
-			if (VM_Check(dd[index].Vm, ss.Length) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, ss.Length) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 
 		}
 
 		private void CheckST(int index)
 		{
 			//文字コードセットチェック
-			if (check_control(dd[index].Data, new byte[] { cESC, cCR, cLF, cFF }) == false) SetErrorString(dd[index], 0x25);
-			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], 0x26);
+			if (check_control(dd[index].Data, new byte[] { cESC, cCR, cLF, cFF }) == false) SetErrorString(dd[index], ErrorN.LO_noUse);
+			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], ErrorN.NotEsc);
 
 			//文字列長チェック
 			string ss = td.ConvData(index, null);
 			System.Globalization.StringInfo si = new System.Globalization.StringInfo(ss);//こうすると配列調査を使ってくれるから正しく文字列配列の長さが得られる
-			if (si.LengthInTextElements > 1024) SetErrorString(dd[index], 0x12);
+			if (si.LengthInTextElements > 1024) SetErrorString(dd[index], ErrorN.Max1024);
 		}
 
 		private void CheckUT(int index)
 		{
 			//文字コードセットチェック
-			if (check_control(dd[index].Data, new byte[] { cESC , cCR, cLF, cFF }) == false) SetErrorString(dd[index], 0x25);
-			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], 0x26);
+			if (check_control(dd[index].Data, new byte[] { cESC , cCR, cLF, cFF }) == false) SetErrorString(dd[index], ErrorN.LO_noUse);
+			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], ErrorN.NotEsc);
 
 		}
 
 		private void CheckPN(int index)
 		{
 			//文字コードセットチェック
-			if (check_control(dd[index].Data, new byte[] { cESC}) == false) SetErrorString(dd[index], 0x25);
-			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], 0x26);
+			if (check_control(dd[index].Data, new byte[] { cESC}) == false) SetErrorString(dd[index], ErrorN.LO_noUse);
+			if (check_sq(dd[index].Data) == false) SetErrorString(dd[index], ErrorN.NotEsc);
 
 			//特別chk
-			if (first_check(dd[index].Data) == false) SetErrorString(dd[index], 0x17);
+			if (first_check(dd[index].Data) == false) SetErrorString(dd[index], ErrorN.PN_first_noesc);
 
 			//文字列長チェック
 			string[] ss_vm = td.ConvData(index, null).Split(new char[] { '\\' });
@@ -761,19 +761,19 @@ namespace CreateDicom
 				// A name has at most 3 "="-separated groups. Each group is at most 64 characters
 				// with at most 5 "^"-separated components.
 				string[] ss = ss_vm[i].Split(new char[] { '=' });
-				if (ss.Length > 3) SetErrorString(dd[index], 0x15);
+				if (ss.Length > 3) SetErrorString(dd[index], ErrorN.PN_cg3);
 				for (int j = 0; j < ss.Length; j++)
 				{
 					System.Globalization.StringInfo si = new System.Globalization.StringInfo(ss[j]);//こうすると配列調査を使ってくれるから正しく文字列配列の長さが得られる
-					if (si.LengthInTextElements > 64) SetErrorString(dd[index], 0x11);
+					if (si.LengthInTextElements > 64) SetErrorString(dd[index], ErrorN.Max64);
 
 					string[] s2 = ss[j].Split(new char[] { '^' });
-					if (s2.Length > 5) SetErrorString(dd[index], 0x16);
+					if (s2.Length > 5) SetErrorString(dd[index], ErrorN.PN_ce5);
 				}
 			}
 			//VM
 
-			if (VM_Check(dd[index].Vm, ss_vm.Length) == false) SetErrorString(dd[index], 0x14);
+			if (VM_Check(dd[index].Vm, ss_vm.Length) == false) SetErrorString(dd[index], ErrorN.VM_Error);
 		}
 		#region チェックルーチン
 		//P28.3の7.e)のチェック
@@ -1263,7 +1263,7 @@ namespace CreateDicom
 		#endregion
 
 		//エラー数値（0x10000未満はエラー、0x10000以上は警告）
-		private void SetErrorString(DicomData dd, uint en)
+		private void SetErrorString(DicomData dd, ErrorN en)
 		{
 			// errorflag is set for warnings as well as errors, so it means "something was
 			// recorded", not "something failed".
@@ -1272,130 +1272,130 @@ namespace CreateDicom
 			// Codes below 0x10000 go to the es list as errors. Codes from 0x10000 up go to the ws
 			// list as warnings. Unknown codes still produce an entry, with the code in
 			// hexadecimal.
-			if (en < 0x10000)
+			if (en < ErrorN.Fix8or10)
 			{
 				switch (en)
 				{
-					case 0x1:
+					case ErrorN.none_even:
 						estring = "タグの長さが奇数長です。";
 						break;
-					case 0x14:
+					case ErrorN.VM_Error:
 						estring = "VM(値複数度)が不正です。";
 						break;
-					case 0x2:
+					case ErrorN.allspace:
 						estring = "空白文字だけのAEは許されません。";
 						break;
-					case 0x8:
+					case ErrorN.ContBSH:
 						estring = "バックスラッシュ・円記号(\\" + ")が使われています。";
 						break;
-					case 0x5:
+					case ErrorN.ContCR:
 						estring = "復帰(CR)が使われています。";
 						break;
-					case 0x7:
+					case ErrorN.ContDEL:
 						estring = "削除(DEL)が使われています。";
 						break;
-					case 0x6:
+					case ErrorN.ContESC:
 						estring = "エスケープ(ESC)が使われています。";
 						break;
-					case 0x4:
+					case ErrorN.ContFF:
 						estring = "書式送り(FF)が使われています。";
 						break;
-					case 0x3:
+					case ErrorN.ContLF:
 						estring = "改行(LF)が使われています。";
 						break;
-					case 0x9:
+					case ErrorN.control:
 						estring = "制御文字か、0x80以降が使われています。";
 						break;
-					case 0x18:
+					case ErrorN.AS_Format:
 						estring = "\"0-9\"の3桁と\"DWMY\"の組み合わせではありません";
 						break;
-					case 0x19:
+					case ErrorN.CS_Format:
 						estring = "大文字英字、数字、スペース、アンダースコア(_)以外が使われています。";
 						break;
-					case 0x1A:
+					case ErrorN.DA_Format_Date:
 						estring = "存在しない日付またはフォーマットが異常です";
 						break;
-					case 0x1B:
+					case ErrorN.DA_Format_QY:
 						estring = "範囲検索の指定が異常です。\"-\"が含まれていないか、存在しない日付または異常です。";
 						break;
-					case 0x1C:
+					case ErrorN.DA_Format_QY_Space:
 						estring = "範囲検索時のスペース挿入は最後かつ1文字しか許されていません。";
 						break;
-					case 0x1D:
+					case ErrorN.DS_Format:
 						estring = "フォーマットが異常です。";
 						break;
-					case 0x1E:
+					case ErrorN.DT_Format:
 						estring = "フォーマットが異常です。";
 						break;
-					case 0x20:
+					case ErrorN.DT_Format_offset:
 						estring = "UTCオフセットに0は使えません。または、-1200～" + "+1400の範囲外です";
 						break;
 
-					case 0x1F:
+					case ErrorN.IS_Format:
 						estring = "フォーマットが異常です。";
 						break;
-					case 0x21:
+					case ErrorN.IS_Format_Range:
 						estring = "有効範囲外です。";
 						break;
-					case 0x22:
+					case ErrorN.TM_Format:
 						estring = "フォーマットが異常です。";
 						break;
-					case 0x23:
+					case ErrorN.UI_Format_0:
 						estring = "00Hは１つしか埋め込めません。";
 						break;
-					case 0x24:
+					case ErrorN.UI_Format:
 						estring = "先頭が．か、．間が空白か、．のあとが0です。または使用できない文字を使っています。";
 						break;
-					case 0x25:
+					case ErrorN.LO_noUse:
 						estring = "ESC以外の制御文字が使われています。";
 						break;
-					case 0x26:
+					case ErrorN.NotEsc:
 						estring = "宣言されてないESCシーケンスが使われています。";
 						break;
-					case 0x15:
+					case ErrorN.PN_cg3:
 						estring = "構成要素グループが３つ以上あります。";
 						break;
-					case 0x16:
+					case ErrorN.PN_ce5:
 						estring = "構成要素が５つ以上あります。";
 						break;
-					case 0x17:
+					case ErrorN.PN_first_noesc:
 						estring = "第１構成要素には、ESCシーケンスは使えません。";
 						break;
-					case 0x0A:
+					case ErrorN.Max16:
 						estring = "16バイトを超えています。";
 						break;
-					case 0x0B:
+					case ErrorN.Fix2:
 						estring = "固定2バイトになっていません。";
 						break;
-					case 0x0C:
+					case ErrorN.Fix4:
 						estring = "固定4バイトになっていません。";
 						break;
-					case 0x0D:
+					case ErrorN.Fix8:
 						estring = "8バイトではありません。";
 						break;
-					case 0x0E:
+					case ErrorN.Fix10:
 						estring = "10バイトではありません。";
 						break;
-					case 0x0F:
+					case ErrorN.Max18:
 						estring = "18バイトを超えています。";
 						break;
-					case 0x10:
+					case ErrorN.Max12:
 						estring = "12バイトを超えています。";
 						break;
-					case 0x11:
+					case ErrorN.Max64:
 						estring = "64バイトを超えています。";
 						break;
-					case 0x13:
+					case ErrorN.Max10240:
 						estring = "10240バイトを超えています。";
 						break;
-					case 0x12:
+					case ErrorN.Max1024:
 						estring = "1024バイトを超えています。";
 						break;
-					case 0x00:	//何かする時の目印
+					case ErrorN.None:	//何かする時の目印
 						estring = "";
 						break;
 					default:
-						estring = "エラー原因不明:" + en.ToString("X8");
+						estring = "エラー原因不明:" + ((uint)en).ToString("X8");
 						break;
 				}
 				if (dd.es == null) dd.es = new List<string>();
@@ -1405,17 +1405,17 @@ namespace CreateDicom
 			{
 				switch (en)
 				{
-					case 0x10000:
+					case ErrorN.Fix8or10:
 						wstring = "2008年版より、YYYY.MM.DD書式は規格違反となりました。";
 						break;
-					case 0x10001:	//クエリー系への警告
+					case ErrorN.DA_Format_QY_OK:	//クエリー系への警告
 						wstring="クエリーの範囲指定の場合のみ、有効です。";
 						break;
-					case 0x10002:	//クエリー系への警告
+					case ErrorN.DT_Format_QY_OK:	//クエリー系への警告
 						wstring = "クエリーの範囲指定の場合のみ、有効です。";
 						break;
 					default:
-						wstring = "警告原因不明:" + en.ToString("X8");
+						wstring = "警告原因不明:" + ((uint)en).ToString("X8");
 						break;
 				}
 				if (dd.ws == null) dd.ws = new List<string>();

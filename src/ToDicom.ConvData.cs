@@ -489,7 +489,7 @@ namespace CreateDicom
 
             for (int i = 0; i < dcm[index].Data.Length; i++)
             {
-                if (dcm[index].Data[i] == 0x1b)
+                if (dcm[index].Data[i] == (byte)SpChar.esc)
                 {
                     // An ESC sequence is three bytes. An unknown sequence still skips three bytes
                     // and keeps the current set.
@@ -520,7 +520,7 @@ namespace CreateDicom
 
                 for (; i < dcm[index].Data.Length; i++)
                 {
-                    if (dcm[index].Data[i] == 0x1b)
+                    if (dcm[index].Data[i] == (byte)SpChar.esc)
                     {
                         break;
                     }

@@ -505,7 +505,7 @@ namespace CreateDicom
 
                     if (nowcode != nextcode)
                     {
-                        l.Add(0x1b);
+                        l.Add((byte)SpChar.esc);
                         switch (nextcode)
                         {
                             case 1:
@@ -545,7 +545,7 @@ namespace CreateDicom
                 // kana state.
                 if (nowcode != 1)
                 {
-                    l.Add(0x1b);
+                    l.Add((byte)SpChar.esc);
                     l.Add(0x28);
                     l.Add(0x42);
                 }
