@@ -231,12 +231,12 @@ namespace CreateDicom
             }
             int ret;
             //タグだけで判定
-            if ((ret = CompTag_sub(tdd, td0d)) != 0)
+            if ((ret = CompTag_sub(tdd, td0d)) != (int)CompFlag.Same)
             {
                 return ret;
             }
             //値が同じかBinaryで判定
-            if ((ret = CompBinary(tdd, td.VrFlag, td0d, td0.VrFlag)) == 0)
+            if ((ret = CompBinary(tdd, td.VrFlag, td0d, td0.VrFlag)) == (int)CompFlag.Same)
             {
                 // Sequence and item elements have matching bytes, but their lengths can still
                 // differ, so those lengths decide the result.
@@ -248,7 +248,7 @@ namespace CreateDicom
             }
             // The bytes differ, so the result is Diff_VR, SameIMI, Diff_Length or Diff. Only the
             // listed string VRs get a padding-tolerant comparison.
-            if ((ret = CompVR(tdd, td0d)) != 0)
+            if ((ret = CompVR(tdd, td0d)) != (int)CompFlag.Same)
             {
                 return ret;
             }

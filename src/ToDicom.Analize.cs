@@ -920,7 +920,7 @@ namespace CreateDicom
 
             if (CheckTransSyntax(d.TrimEnd('\0')))
             {
-                return 2;//VR_FLAG
+                return (int)TransferType.ExLittle;//VR_FLAG
             }
             return 0;
         }
@@ -1222,7 +1222,7 @@ namespace CreateDicom
             prefix = null;
             //initial value
             vr_flag = (int)TransferType.ExLittle;
-            vr08_flag = 1;
+            vr08_flag = (int)TransferType.ImLittle;
             defchar_flag = (int)DefChar.CharAscii;
             spchar_flag = 0;
             pointer = 0;

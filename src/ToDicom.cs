@@ -87,7 +87,7 @@ namespace CreateDicom
             //initial value
             vr_flag = (int)TransferType.ExLittle;
             defvr_flag = (int)TransferType.Auto;
-            vr08_flag = 1;
+            vr08_flag = (int)TransferType.ImLittle;
             defchar_flag = (int)DefChar.CharAscii;
             spchar_flag = 0;
             pointer = 0;
@@ -362,10 +362,10 @@ namespace CreateDicom
             {
                 if (raw[offset] == 0x44 && raw[offset + 1] == 0x49 && raw[offset + 2] == 0x43 && raw[offset + 3] == 0x4d)
                 {
-                    return 1;
+                    return (int)AnalizeType.ReadHeader;
                 }
             }
-            return 0;
+            return (int)AnalizeType.ReadNone;
         }
 
         public byte[] ddvtagToFiledata(string filename)
@@ -607,7 +607,7 @@ namespace CreateDicom
             // Big-endian output happens only for explicit big endian (vr08_flag 3) outside group
             // 2; group 2 is always written little endian. Despite its name, lit true means big
             // endian.
-            bool lit = ((dcm[index].Group != 2) && (vr08_flag == 3));
+            bool lit = ((dcm[index].Group != 2) && (vr08_flag == (int)TransferType.ExBig));
             string[] tempArray = data.Split(new char[] { ',' });
             byte[] ret = new byte[(tempArray.Length * 4)];
             for (int i = 0; i < tempArray.Length; i++)
@@ -638,7 +638,7 @@ namespace CreateDicom
         private byte[] RetBinSL(int index, string data)
         {
             // Same byte-order rule as RetBinUL: group 2 stays little endian.
-            bool lit = (dcm[index].Group != 2) && (vr08_flag == 3);
+            bool lit = (dcm[index].Group != 2) && (vr08_flag == (int)TransferType.ExBig);
             string[] tempArray = data.Split(new char[] { ',' });
             byte[] ret = new byte[(tempArray.Length * 4)];
             for (int i = 0; i < tempArray.Length; i++)
@@ -670,7 +670,7 @@ namespace CreateDicom
         {
             // Values are comma separated, each written as two bytes; an unparsable or out-of-range
             // entry becomes 0.
-            bool lit = ((dcm[index].Group != 2) && (vr08_flag == 3));
+            bool lit = ((dcm[index].Group != 2) && (vr08_flag == (int)TransferType.ExBig));
             string[] tempArray = data.Split(new char[] { ',' });
             byte[] ret = new byte[tempArray.Length * 2];
 
@@ -696,7 +696,7 @@ namespace CreateDicom
         private byte[] RetBinSS(int index, string data)
         {
             // Same layout as RetBinUS, but each entry is parsed as a signed 16-bit value.
-            bool lit = ((dcm[index].Group != 2) && (vr08_flag == 3));
+            bool lit = ((dcm[index].Group != 2) && (vr08_flag == (int)TransferType.ExBig));
             string[] tempArray = data.Split(new char[] { ',' });
             byte[] ret = new byte[tempArray.Length * 2];
 
@@ -721,7 +721,7 @@ namespace CreateDicom
         //single float(4Byte)
         private byte[] RetBinFL(int index, string data)
         {
-            bool lit = ((dcm[index].Group != 2) && (vr08_flag == 3));
+            bool lit = ((dcm[index].Group != 2) && (vr08_flag == (int)TransferType.ExBig));
             string[] tempArray = data.Split(new char[] { ',' });
             byte[] ret = new byte[4 * tempArray.Length];
 
@@ -758,7 +758,7 @@ namespace CreateDicom
         //double float(8Byte)
         private byte[] RetBinFD(int index, string data)
         {
-            bool lit = ((dcm[index].Group != 2) && (vr08_flag == 3));
+            bool lit = ((dcm[index].Group != 2) && (vr08_flag == (int)TransferType.ExBig));
             string[] tempArray = data.Split(new char[] { ',' });
             byte[] ret = new byte[8 * tempArray.Length];
 
@@ -803,7 +803,7 @@ namespace CreateDicom
         //attribute tag(Group,Element)
         private byte[] RetBinAT(int index, string data)
         {
-            bool lit = ((dcm[index].Group != 2) && (vr08_flag == 3));
+            bool lit = ((dcm[index].Group != 2) && (vr08_flag == (int)TransferType.ExBig));
             // Every group of four hex digits is taken as a tag half, in pairs of group then
             // element; an unpaired last match is dropped. Example: "(0008,0016)" gives 08 00 16
             // 00.
@@ -861,7 +861,7 @@ namespace CreateDicom
         {
             // Entries are hex words, for example "1A2B", and are written with the same byte-order
             // rule as the integer types.
-            bool lit = ((dcm[index].Group != 2) && (vr08_flag == 3));
+            bool lit = ((dcm[index].Group != 2) && (vr08_flag == (int)TransferType.ExBig));
             string[] tempArray = data.Split(new char[] { ',' });
             byte[] ret = new byte[tempArray.Length * 2];
             for (int i = 0; i < tempArray.Length; i++)
